@@ -1,0 +1,9 @@
+namespace Melmetix.Core.Entity
+{
+    public enum FaultLevel
+    {
+        NORMAL = 0,
+        WARNING = 1,
+        FAULT = 2,
+    }
+}

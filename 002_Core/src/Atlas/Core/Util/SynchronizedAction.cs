@@ -1,0 +1,13 @@
+using System;
+
+namespace Melmetix.Core
+{
+    public interface SynchronizedAction
+    {
+        ActionType getActionType();
+
+        Action getAction();
+
+        OnSuccessOrFailure getOnSuccessOrFailure();
+    }
+}

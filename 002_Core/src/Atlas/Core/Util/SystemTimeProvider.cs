@@ -1,0 +1,9 @@
+using System;
+
+namespace Melmetix.Core
+{
+    public interface SystemTimeProvider
+    {
+        DateTime Now();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Melmetix.Core
+{
+	public enum ActionType
+	{
+		POLLING,
+		OTHERS
+	}
+}

@@ -1,0 +1,11 @@
+using Melmetix.Core.Entity;
+using Melmetix.Core.Model;
+using Melmetix.Core.Util;
+
+namespace Melmetix.Core
+{
+	internal interface ConverterEnabler
+	{
+		void Enable(EnableDelayList delayList, PMBusService pmbus, OnErrorAction onError, OnSuccessOrFailure onSuccessOrFailure);
+	}
+}

@@ -1,0 +1,4 @@
+namespace Melmetix.Core.Exceptions
+{
+    public class UnimplementedException : LGA80DException { }
+}
