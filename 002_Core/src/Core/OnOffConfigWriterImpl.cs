@@ -26,7 +26,7 @@ namespace Melmetix.Core
                 () => pmbus.SelectPage(target, onError),
                 delegate
                 {
-                    OnOffControl control = byPinOnly ? OnOffControl.PIN_ONLY : OnOffControl.PMBUS_PIN;
+                    OnOffControl control = byPinOnly ? OnOffControl.PIN_ONLY : OnOffControl.COMMAND_ONLY;
                     return pmbus.writeOnOffConfig(target, onError, new OnOffConfig(control)).upcast();
                 }
             };

@@ -83,7 +83,7 @@ namespace Melmetix.Core
                     break;
                 }
             }
-            onSuccessOrFailure.Execute(new SuccessOrFailure(Nothing.instance()));
+            onSuccessOrFailure.Execute(new SuccessOrFailure(() => Nothing.instance()));
         }
 
         private Boolean handleEmptyResultAndIfShouldTerminate(PMBusTarget target, Option<Object> result, OnErrorAction onError, OnSuccessOrFailure onSuccessOrFailure)
@@ -93,7 +93,7 @@ namespace Melmetix.Core
                 if (!onSuccessOrFailure.isNull())
                 {
                     GeneralLGA80DException exception = new GeneralLGA80DException("Command failed. Please check error list for details");
-                    onSuccessOrFailure.Execute(new SuccessOrFailure(exception));
+                    onSuccessOrFailure.Execute(new SuccessOrFailure(() => { throw exception; }));
                     return true;
                 }
                 DoubleCheckConverterOnline(target, onError);

@@ -15,11 +15,11 @@ namespace Melmetix.Core
     {
     }
 
-    public DDCConfig(int phaseId, int railId, int phasesInRail)
+    public DDCConfig(int phaseIdA, int railId, int maxRailPhaseId)
     {
-      this.phaseId = phaseId;
+      this.phaseId = phaseIdA;
       this.railId = railId;
-      this.phasesInRail = phasesInRail;
+      this.phasesInRail = maxRailPhaseId;
     }
 
     /// <summary>

@@ -368,7 +368,7 @@ namespace Melmetix.Core
             {
                 PowerArchitectureConfigurer configurer = new PowerArchitectureConfigurerImpl(settingsStore);
 
-                ConverterModelType detectedModleType = model.DCDCConverter0.Converter.ModelType;
+                Option<ConverterModelType> detectedModleType = model.DCDCConverter0.Converter.ModelType;
 
                 OnSuccessOrFailure completionHandler = CompleteChangePowerArchitectureHandler(onFailure, configurer, config);
                 

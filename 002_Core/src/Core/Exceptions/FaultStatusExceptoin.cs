@@ -1,5 +1,4 @@
 using System;
-using Melmetix.Core.Monitor;
 
 namespace Melmetix.Core.Exceptions
 {

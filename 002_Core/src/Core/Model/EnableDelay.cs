@@ -1,7 +1,6 @@
 using System;
 using Melmetix.Core.Entity;
 using Capgemini.CommonObjectUtils;
-using Melmetix.Core.Monitor;
 
 namespace Melmetix.Core.Model
 {

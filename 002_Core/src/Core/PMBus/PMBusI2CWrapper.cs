@@ -172,7 +172,7 @@ namespace Melmetix.Core
             {
                 int returnCode = f.Invoke();
                 ErrorCode errorCode = (ErrorCode)returnCode;
-                if (errorCode != ErrorCode.NO_ERROR)
+                if (errorCode != ErrorCode.NoError)
                     throw new PMBusI2CDllReadWriteException(message, errorCode);
             }
             catch (Exception ex)

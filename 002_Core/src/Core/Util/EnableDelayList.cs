@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Melmetix.Core.Monitor;
 using Melmetix.Core.Entity;
 using Capgemini.CommonObjectUtils;
 using Melmetix.Util;

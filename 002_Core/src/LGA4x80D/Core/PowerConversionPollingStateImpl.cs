@@ -68,8 +68,8 @@ namespace Melmetix.Core
                 r[currentIndex] = Tuple.Create(currentConverter.Item1, converterState);
 
                 int nextIndex = (currentIndex + 1) % converterStates.Count;
-                Option<int> converterIndex = NextUnendedConverterIndex(r, currentIndex, nextIndex);
-                return new PowerConversionPollingStateImpl(r, converterIndex, false);
+                Option<int> nextConverterIndex = NextUnendedConverterIndex(r, currentIndex, nextIndex);
+                return new PowerConversionPollingStateImpl(r, nextConverterIndex, false);
             }
             else
             {

@@ -59,7 +59,7 @@ namespace Melmetix.Core
         private bool isMaster(RailConverterConfiguration c)
         {
             SyncIoControl sync = c.UserGlobalConfig.Sync;
-            return sync == SyncIoControl.EXTERNAL_CLOCK_AND_OUTPUT_EXTERNAL_CLOCK ||
+            return sync == SyncIoControl.INTERNAL_CLOCK ||
                    sync == SyncIoControl.INTERNAL_CLOCK_AND_OUTPUT_INTERNAL_CLOCK;
         }
 

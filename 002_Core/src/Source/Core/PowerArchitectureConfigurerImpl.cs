@@ -47,7 +47,7 @@ namespace Melmetix.Core
             PMBusTarget          target1 = PMBusTarget.create(config.SlaveAddress, Page.PAGE_1);
 
             UserGlobalConfig     configWithBothVsen0 = UserGlobalConfigWithBothVsen0(config);
-            Func<int, DDCGroup>  getDDCGroup         = (int id) => new DDCGroup(useA: true, rail0A: id, useB: true, rail0B: id, interleaving: false, scale: 0);
+            Func<int, DDCGroup>  getDDCGroup         = (int id) => new DDCGroup(true, id, true, id, false, 0);
             DDCGroup             ddcGroupA = getDDCGroup(config.DDCConfigA.RailId);
             DDCGroup             ddcGroupB = getDDCGroup(config.DDCConfigB.RailId);
 

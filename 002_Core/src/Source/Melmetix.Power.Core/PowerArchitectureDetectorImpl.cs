@@ -1,5 +1,4 @@
 using Melmetix.Core.Entity;
-using Melmetix.Core.FaultServices;
 using Melmetix.Core.Model;
 using Melmetix.Util;
 using log4net;

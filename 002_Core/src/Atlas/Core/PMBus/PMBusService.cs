@@ -1,5 +1,4 @@
 using Melmetix.Core.Entity;
-using Melmetix.Core.PMBus;
 using Melmetix.Util;
 using System;
 using System.Collections.Generic;

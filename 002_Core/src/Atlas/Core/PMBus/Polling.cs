@@ -74,27 +74,4 @@ namespace Melmetix.Core
 
         PowerConversionPollingState UpdatedConverterPollingState(int converterIndex, DCDCConverterModel converter, ConverterPollingState state);
     }
-
-    /// <summary>
-    /// A container of polling procedures for 1 converter.
-    /// </summary>
-    public class PollingProcedurePackage
-    {
-        public PollingProcedure Detection { get; }
-        public PollingProcedure FullPoll { get; }
-        public PollingProcedure Settings { get; }
-        public PollingProcedure Realtime { get; }
-
-        public PollingProcedurePackage(
-            PollingProcedure detection,
-            PollingProcedure fullPoll,
-            PollingProcedure settings,
-            PollingProcedure realtime)
-        {
-            Detection = detection;
-            FullPoll = fullPoll;
-            Settings = settings;
-            Realtime = realtime;
-        }
-    }
 }

@@ -2,8 +2,6 @@ using Melmetix.Core.Entity;
 using Melmetix.Core.Exceptions;
 using Melmetix.Core.Model;
 using Melmetix.Core.Util;
-using Melmetix.Library.PMBus;
-using Melmetix.Library.PMBus.Converter;
 using Melmetix.Util;
 using log4net;
 

@@ -1,9 +1,7 @@
 using Melmetix.Core.Exceptions;
 using Melmetix.Core.Model;
 using Melmetix.Util;
-using Melmetix.Library.PMBus.Converter;
 using Melmetix.Core.Entity;
-using Melmetix.Core.PMBus;
 
 namespace Melmetix.Core
 {

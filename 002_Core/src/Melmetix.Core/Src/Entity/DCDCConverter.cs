@@ -2,8 +2,8 @@ namespace Melmetix.Core.Entity
 {
     using Capgemini.CommonObjectUtils;
     using System;
-    using Util;
-    using static Util.Op;
+    using Melmetix.Util;
+    using static Melmetix.Util.Op;
 
     public class DCDCConverter : IEquatable<DCDCConverter>
     {
@@ -372,7 +372,7 @@ namespace Melmetix.Core.Entity
             {
                 Option<bool> opt = userGlobalConfig
                     .map(c =>
-                        c.Sync == SyncIoControl.Disabled ||
+                        c.Sync == SyncIoControl.INTERNAL_CLOCK ||
                         c.Sync == SyncIoControl.INTERNAL_CLOCK_AND_OUTPUT_INTERNAL_CLOCK);
 
                 return opt.isEmpty() ? false : opt.get();

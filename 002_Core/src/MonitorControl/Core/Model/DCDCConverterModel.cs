@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Melmetix.Util;
 using Melmetix.Core.Entity;
 using Capgemini.CommonObjectUtils;
-using Melmetix.Core.Monitor;
 
 namespace Melmetix.Core.Model
 {

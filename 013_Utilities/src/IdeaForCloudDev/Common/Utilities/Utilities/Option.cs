@@ -98,6 +98,11 @@ namespace Melmetix.Util
             return this.map(x => (object) x);
         }
 
+        public Option<B> upcast<A, B>()
+        {
+            return this.map(x => (B)(object) x);
+        }
+
         public object ValueOrNull
         {
             get

@@ -1,0 +1,9 @@
+namespace Melmetix
+{
+    static class Program
+    {
+        static void Main()
+        {
+        }
+    }
+}
