@@ -2,7 +2,7 @@ using Melmetix.Core.Model;
 using Melmetix.Core.Util;
 using Melmetix.MonitorControlLibrary;
 using Melmetix.Util;
-using PowerArchitectureControl.Properties;
+using Melmetix.Core.UI.Properties;
 using System;
 using System.Threading;
 using System.Windows.Forms;
@@ -327,7 +327,7 @@ namespace Melmetix.Core.UI
             // 
             // pictureOnOffConfigChanged
             // 
-            this.pictureOnOffConfigChanged.Image = global::PowerArchitectureControl.Properties.Resources.exclamation;
+            this.pictureOnOffConfigChanged.Image = global::Melmetix.Core.UI.Properties.Resources.exclamation;
             this.pictureOnOffConfigChanged.Location = new System.Drawing.Point(170, 676);
             this.pictureOnOffConfigChanged.Name = "pictureOnOffConfigChanged";
             this.pictureOnOffConfigChanged.Size = new System.Drawing.Size(32, 32);
@@ -337,7 +337,7 @@ namespace Melmetix.Core.UI
             // 
             // lineRed
             // 
-            this.lineRed.Image = global::PowerArchitectureControl.Properties.Resources.line_red;
+            this.lineRed.Image = global::Melmetix.Core.UI.Properties.Resources.line_red;
             this.lineRed.Location = new System.Drawing.Point(54, 154);
             this.lineRed.Name = "lineRed";
             this.lineRed.Size = new System.Drawing.Size(1, 522);
@@ -347,7 +347,7 @@ namespace Melmetix.Core.UI
             // 
             // lineBlue
             // 
-            this.lineBlue.Image = global::PowerArchitectureControl.Properties.Resources.line_blue;
+            this.lineBlue.Image = global::Melmetix.Core.UI.Properties.Resources.line_blue;
             this.lineBlue.Location = new System.Drawing.Point(40, 105);
             this.lineBlue.Name = "lineBlue";
             this.lineBlue.Size = new System.Drawing.Size(1, 574);
@@ -359,7 +359,7 @@ namespace Melmetix.Core.UI
             // 
             this.monitorEnabled.DefaultIndexIfValueIsNone = 3;
             this.monitorEnabled.HiddenIfValueIsNone = false;
-            this.monitorEnabled.Image = global::PowerArchitectureControl.Properties.Resources.enable_ua;
+            this.monitorEnabled.Image = global::Melmetix.Core.UI.Properties.Resources.enable_ua;
             this.monitorEnabled.Images.Add(((Melmetix.MonitorControlLibrary.MonitorStateImage)(resources.GetObject("monitorEnabled.Images"))));
             this.monitorEnabled.Images.Add(((Melmetix.MonitorControlLibrary.MonitorStateImage)(resources.GetObject("monitorEnabled.Images1"))));
             this.monitorEnabled.Images.Add(((Melmetix.MonitorControlLibrary.MonitorStateImage)(resources.GetObject("monitorEnabled.Images2"))));
@@ -375,7 +375,7 @@ namespace Melmetix.Core.UI
             // 
             // rectangleAggregation
             // 
-            this.rectangleAggregation.Image = global::PowerArchitectureControl.Properties.Resources.rectangle_aggregation;
+            this.rectangleAggregation.Image = global::Melmetix.Core.UI.Properties.Resources.rectangle_aggregation;
             this.rectangleAggregation.Location = new System.Drawing.Point(5, 5);
             this.rectangleAggregation.Name = "rectangleAggregation";
             this.rectangleAggregation.Size = new System.Drawing.Size(242, 100);

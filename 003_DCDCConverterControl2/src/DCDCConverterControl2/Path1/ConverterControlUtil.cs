@@ -75,7 +75,7 @@ namespace Melmetix.Core.UI
         private bool visibleOutputA(DCDCConverter converter)
         {
             OutputType outputType = converter.OutputType;
-            return converter.Connected && (outputType == OutputType.A || outputType == OutputType.B2A_LOAD_SHARING);
+            return converter.Connected && (outputType == OutputType.TWO || outputType == OutputType.ONE);
         }
 
         private void updateOutputArrowB(DCDCConverterModel model)
@@ -87,7 +87,7 @@ namespace Melmetix.Core.UI
         {
             if (line != null)
             {
-                line.update(new ImageIndex(model, model.Converter.OutputType == OutputType.PARALLEL));
+                line.update(new ImageIndex(model, model.Converter.OutputType == OutputType.MERGED));
             }
         }
 

@@ -102,7 +102,7 @@ namespace Melmetix.Core.UI
 
             DCDCConverter converter = model.Converter;
             OutputType outputType = converter.OutputType;
-            if (converter.Active && outputType != OutputType.TrimMargin)
+            if (converter.Active && outputType != OutputType.MERGED)
             {                
                 textDelayA.Enabled = true;
                 textDelayB.Enabled = converter.HasOutputB;
@@ -123,7 +123,7 @@ namespace Melmetix.Core.UI
                 requiresEnable = false;
             }
 
-            if (outputType == OutputType.DualSubTpsFileOutputs)
+            if (outputType == OutputType.ONE)
             {
                 oneDelayForBothPages = true;
             }

@@ -145,7 +145,7 @@ namespace Melmetix.Core.UI
             {
                 var status = model.Status;
                 bool isOnline = model.Online;
-                bool isRunning = status.isDefined() && status.get() == PowerConversionStatus.Running;
+                bool isRunning = status.isDefined() && status.get() == PowerConversionStatus.Enabled;
                 this.powerArchitectureConfiguration = model.ArchitectureConfig;
                 var architectureDefined = this.powerArchitectureConfiguration.isDefined();
                 enableButtonConfigureArchitecture(!isRunning || !isOnline ? false : architectureDefined);
