@@ -10,7 +10,7 @@
  *     20 - 99 0E 4C 47 41 38 30 44 2D 30 30 44 41 44 4A 4A
  * An address that the file lists answers; any other gets "address NACK". A write with data stores the
  * answer (on the selected page); PAGE selects the page; CLEAR_FAULTS zeroes the STATUS_* answers;
- * RESTORE_DEFAULT_ALL / RESTORE_USER_ALL bring back the file's answers. A read of a command the file
+ * RESTORE_DEFAULT_ALL, RESTORE_USER_ALL and RESTORE_FACTORY bring back the file's answers. A read of a command the file
  * does not give for that device gets "data NACK".
  */
 #define _GNU_SOURCE
@@ -21,7 +21,7 @@
 #include <string.h>
 
 enum { NO_ERROR = 0x00, ADDRESS_NACK = 0x01, DATA_NACK = 0x02 };
-enum { PAGE = 0x00, CLEAR_FAULTS = 0x03, RESTORE_DEFAULT_ALL = 0x12, RESTORE_USER_ALL = 0x16,
+enum { PAGE = 0x00, CLEAR_FAULTS = 0x03, RESTORE_DEFAULT_ALL = 0x12, RESTORE_USER_ALL = 0x16, RESTORE_FACTORY = 0xF4,
        STATUS_FIRST = 0x78, STATUS_LAST = 0x80 };
 enum { NO_PAGE = -1, MAX_ANSWER = 64, MAX_ENTRIES = 4096 };
 
@@ -113,7 +113,7 @@ static uint8_t write_command(int address, const uint8_t *bytes, int length)
         for (int i = 0; i < count; i++)
             if (answers[i].address == address && answers[i].command >= STATUS_FIRST && answers[i].command <= STATUS_LAST)
                 memset(answers[i].data, 0, sizeof answers[i].data);
-    } else if (command == RESTORE_DEFAULT_ALL || command == RESTORE_USER_ALL) {
+    } else if (command == RESTORE_DEFAULT_ALL || command == RESTORE_USER_ALL || command == RESTORE_FACTORY) {
         restore(address);
     } else if (length > 1) {
         struct answer *a = find(address, selected_page[address], command);
