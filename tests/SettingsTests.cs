@@ -32,10 +32,10 @@ namespace Melmetix.Tests
         [Fact]
         public void SetWritesTheSettingsToTheConverter()
         {
-            Assert.Equal("1.2", Box("OVA (V)").Text);
-            Box("OVA (V)").Text = "1.15";
+            Assert.Equal("1.8", Box("OVA (V)").Text);
+            Box("OVA (V)").Text = "1.9";
             Assert.Equal("Configuration completed", Session.ClickThroughProgress(Button("buttonSet")));
-            Assert.Equal(1.15, new L16uMarshaler().unmarshal(session.Read(0x20, 0, 0x21, 2)), 3);
+            Assert.Equal(1.9, new L16uMarshaler().unmarshal(session.Read(0x20, 0, 0x21, 2)), 3);
         }
 
         [Fact]
@@ -45,7 +45,7 @@ namespace Melmetix.Tests
             Button("buttonSet").PerformClick();
             Assert.Contains("OVA", tab.Controls.Find("labelMessage", true).First().Text);
             Assert.Empty(Application.OpenForms.OfType<FormSettingProgress>());
-            Assert.Equal(1.2, new L16uMarshaler().unmarshal(session.Read(0x20, 0, 0x21, 2)), 3);
+            Assert.Equal(1.8, new L16uMarshaler().unmarshal(session.Read(0x20, 0, 0x21, 2)), 3);
         }
 
         [Fact]
@@ -54,7 +54,7 @@ namespace Melmetix.Tests
             session.Device.Write(0x20, 0x00, new byte[] { 0 });
             session.Device.Write(0x20, 0x21, new L16uMarshaler().marshal(1.0));
             Assert.Equal("Restore completed", Session.ClickThroughProgress(Button("buttonRestore")));
-            Assert.Equal(1.2, new L16uMarshaler().unmarshal(session.Read(0x20, 0, 0x21, 2)), 3);
+            Assert.Equal(1.8, new L16uMarshaler().unmarshal(session.Read(0x20, 0, 0x21, 2)), 3);
         }
 
         [Fact]

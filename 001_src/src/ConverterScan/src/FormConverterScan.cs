@@ -61,12 +61,14 @@ namespace Melmetix.Core.UI {
 		}
 
 		private void onDetectAt(byte slaveAddress, Option<ConverterModelType> modelType, bool isValid) {
-			logger.DebugFormat("onDetectAt({0:X2}); Progress={1}", slaveAddress, progressScan.Value);
-			incrementProgress();
-			labelCurrent.Text = string.Format("Slave address 0x{0:X2} scanned", slaveAddress);
-			if (isValid) {
-				recordDetected(slaveAddress, modelType);
-			}
+			this.PerformSafely(() => {
+				logger.DebugFormat("onDetectAt({0:X2}); Progress={1}", slaveAddress, progressScan.Value);
+				incrementProgress();
+				labelCurrent.Text = string.Format("Slave address 0x{0:X2} scanned", slaveAddress);
+				if (isValid) {
+					recordDetected(slaveAddress, modelType);
+				}
+			});
 		}
 
 		private void recordDetected(byte slaveAddress, Option<ConverterModelType> modelType) {
@@ -110,8 +112,10 @@ namespace Melmetix.Core.UI {
 		}
 		
 		public void onScanCompleted() {
-			updateUIForScanCompleted();
-			startConvertersInitialization();
+			this.PerformSafely(() => {
+				updateUIForScanCompleted();
+				startConvertersInitialization();
+			});
 		}
 
 		private void updateUIForScanCompleted() {
@@ -129,14 +133,18 @@ namespace Melmetix.Core.UI {
 		}
 
 		public void onInitConverter(byte slaveAddress) {
-			logger.DebugFormat("onInit({0:X2}); Progress={1}", slaveAddress, progressScan.Value);
-			incrementProgress();
-			labelCurrent.Text = string.Format("Slave address 0x{0:X2} initalized", slaveAddress);
+			this.PerformSafely(() => {
+				logger.DebugFormat("onInit({0:X2}); Progress={1}", slaveAddress, progressScan.Value);
+				incrementProgress();
+				labelCurrent.Text = string.Format("Slave address 0x{0:X2} initalized", slaveAddress);
+			});
 		}
 
 		public void onCompleted() {
-			DialogResult = DialogResult.OK;
-			Close();
+			this.PerformSafely(() => {
+				DialogResult = DialogResult.OK;
+				Close();
+			});
 		}
 	}
 

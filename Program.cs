@@ -1,9 +1,0 @@
-namespace Melmetix
-{
-    static class Program
-    {
-        static void Main()
-        {
-        }
-    }
-}
