@@ -1,8 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Melmetix.Core;
 using Melmetix.Core.UI;
+using Melmetix.Util;
 using Xunit;
 
 namespace Melmetix.Tests
@@ -50,6 +53,30 @@ namespace Melmetix.Tests
             initializer.onStartConverterScan(Handler());
             Assert.True(done.WaitOne(60000));
             Assert.Equal(new[] { "No converter is found. Please check H/W connection." }, heard);
+        }
+    
+        [Fact]
+        public void StartOpensTheMainWindowWhichRefreshesUntilItIsClosed()
+        {
+            DeviceFile.Use(DeviceFile.Shipped);
+            var initializer = new ProgramInitilizerImpl();
+            Assert.Equal(DialogResult.OK, ConverterScanOps.startScan(initializer));
+            var main = new FormMain(initializer);
+            main.Show();
+            Assert.Equal("DC-DC Converter Monitor v1.0.0", main.Text);
+            Control total = main.Controls.Find("monitorTotalOPPower", true).First();
+            Session.Until(() => total.Text.Contains("84.00"));
+            Assert.Contains("84.00", total.Text);
+
+            DeviceFile.Use(DeviceFile.Shipped.Select(l => l.StartsWith("20 0 8C ") ? "20 0 8C 20 DB" : l).ToArray());
+            Session.Until(() => total.Text.Contains("93.00"));
+            Assert.Contains("93.00", total.Text);
+
+            main.Close();
+            var polling = (Option<PollingThread>)typeof(ProgramInitilizerImpl)
+                .GetField("pollingThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(initializer);
+            Session.Until(() => polling.get().isStopped());
+            Assert.True(polling.get().isStopped());
         }
     }
 }

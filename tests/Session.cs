@@ -35,10 +35,11 @@ namespace Melmetix.Tests
         /// <summary>Runs the UI until the condition holds (or 30 s pass).</summary>
         public static void Until(Func<bool> condition)
         {
-            for (int i = 0; i < 600 && !condition(); i++)
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < 30000 && !condition())
             {
                 Application.DoEvents();
-                Thread.Sleep(50);
+                Thread.Sleep(2);
             }
         }
 

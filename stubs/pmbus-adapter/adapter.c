@@ -9,7 +9,8 @@
  * a 7-bit address, a page ("-" for none), a command byte and the bytes that command answers with:
  *     20 - 99 0E 4C 47 41 38 30 44 2D 30 30 44 41 44 4A 4A
  * An address that the file lists answers; any other gets "address NACK". A write with data stores the
- * answer (on the selected page); PAGE selects the page; CLEAR_FAULTS zeroes the STATUS_* answers;
+ * answer (on the selected page; page FF means every page, and a read there answers from the first
+ * page); PAGE selects the page; CLEAR_FAULTS zeroes the STATUS_* answers;
  * RESTORE_DEFAULT_ALL, RESTORE_USER_ALL and RESTORE_FACTORY bring back the file's answers. A read of a command the file
  * does not give for that device gets "data NACK".
  */
@@ -23,7 +24,7 @@
 enum { NO_ERROR = 0x00, ADDRESS_NACK = 0x01, DATA_NACK = 0x02 };
 enum { PAGE = 0x00, CLEAR_FAULTS = 0x03, RESTORE_DEFAULT_ALL = 0x12, RESTORE_USER_ALL = 0x16, RESTORE_FACTORY = 0xF4,
        STATUS_FIRST = 0x78, STATUS_LAST = 0x80 };
-enum { NO_PAGE = -1, MAX_ANSWER = 64, MAX_ENTRIES = 4096 };
+enum { NO_PAGE = -1, ALL_PAGES = 0xFF, MAX_ANSWER = 64, MAX_ENTRIES = 4096 };
 
 struct answer { int address; int page; int command; int length; uint8_t data[MAX_ANSWER]; };
 
@@ -85,7 +86,7 @@ static struct answer *find(int address, int page, int command)
         struct answer *a = &answers[i];
         if (a->address != address || a->command != command) continue;
         if (a->page == page) return a;
-        if (a->page == NO_PAGE) any = a;
+        if (a->page == NO_PAGE || (page == ALL_PAGES && !any)) any = a;
     }
     return any;
 }
@@ -98,6 +99,28 @@ static void restore(int address)
     for (int i = 0; i < file_count && kept < MAX_ENTRIES; i++)
         if (file_answers[i].address == address) answers[kept++] = file_answers[i];
     count = kept;
+}
+
+static int store(struct answer *a, const uint8_t *bytes, int length)
+{
+    a->length = length - 1 < MAX_ANSWER ? length - 1 : MAX_ANSWER;
+    memset(a->data, 0, sizeof a->data);
+    memcpy(a->data, bytes + 1, a->length);
+    return 1;
+}
+
+static uint8_t store_on_page(int address, int page, int command, const uint8_t *bytes, int length)
+{
+    struct answer *a = find(address, page, command);
+    if (!a || a->page != page) {
+        if (count >= MAX_ENTRIES) return DATA_NACK;
+        a = &answers[count++];
+        a->address = address;
+        a->page = page;
+        a->command = command;
+    }
+    store(a, bytes, length);
+    return NO_ERROR;
 }
 
 static uint8_t write_command(int address, const uint8_t *bytes, int length)
@@ -115,18 +138,14 @@ static uint8_t write_command(int address, const uint8_t *bytes, int length)
                 memset(answers[i].data, 0, sizeof answers[i].data);
     } else if (command == RESTORE_DEFAULT_ALL || command == RESTORE_USER_ALL || command == RESTORE_FACTORY) {
         restore(address);
+    } else if (length > 1 && selected_page[address] == ALL_PAGES) {
+        int stored = 0;
+        for (int i = 0; i < count; i++)
+            if (answers[i].address == address && answers[i].command == command)
+                stored = store(&answers[i], bytes, length);
+        if (!stored) return store_on_page(address, NO_PAGE, command, bytes, length);
     } else if (length > 1) {
-        struct answer *a = find(address, selected_page[address], command);
-        if (!a || a->page != selected_page[address]) {
-            if (count >= MAX_ENTRIES) return DATA_NACK;
-            a = &answers[count++];
-            a->address = address;
-            a->page = selected_page[address];
-            a->command = command;
-        }
-        a->length = length - 1 < MAX_ANSWER ? length - 1 : MAX_ANSWER;
-        memset(a->data, 0, sizeof a->data);
-        memcpy(a->data, bytes + 1, a->length);
+        return store_on_page(address, selected_page[address], command, bytes, length);
     }
     return NO_ERROR;
 }
