@@ -79,5 +79,34 @@ namespace Melmetix.Tests
                 progress.ShowError(new ErrorItem("0x20", "Set", "refused"), "Configuration");
             }
         }
+    
+        [Fact]
+        public void ErrorListExportsTheErrorsOfTheSelectedConverter()
+        {
+            var list = new ErrorListControl();
+            list.update(ModelWithValues());
+            list.update(new ErrorItem("0x20", ErrorType.QUERY.Signature, "read failed"));
+            list.update(new ErrorItem("0x21", ErrorType.COMMAND.Signature, "write failed"));
+            Session.Until(() => ((ListView)list.Controls.Find("listErrors", true).First()).Items.Count == 2);
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".csv");
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form export = Application.OpenForms.OfType<FormExportSettings>().FirstOrDefault();
+                if (export != null)
+                {
+                    timer.Stop();
+                    export.Controls.Find("textExportFile", true).First().Text = path;
+                    ((ComboBox)export.Controls.Find("comboConverter", true).First()).SelectedItem = "0x20";
+                    ((Button)export.Controls.Find("buttonOK", true).First()).PerformClick();
+                }
+            };
+            timer.Start();
+            ((Button)list.Controls.Find("buttonExport", true).First()).PerformClick();
+            string[] lines = System.IO.File.ReadAllLines(path);
+            Assert.Equal("Time,Source,Type,Details", lines[0]);
+            Assert.Single(lines.Skip(1));
+            Assert.EndsWith(",0x20,Failed Query,read failed", lines[1]);
+        }
     }
 }

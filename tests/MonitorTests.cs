@@ -88,5 +88,18 @@ namespace Melmetix.Tests
             Session.Until(() => errors.Items.Count > 0);
             Assert.Contains(errors.Items.Cast<ListViewItem>(), item => item.SubItems[1].Text.Contains("20"));
         }
+    
+        [Fact]
+        public void OnOffConfigIsWrittenToEveryConverter()
+        {
+            Session.Until(() => Find<TextBox>("monitorEnableAllowed").Text == "Enable");
+            Find<ComboBox>("comboOnOffConfig").SelectedIndex = 0;
+            Find<Button>("buttonOnOffConfig").PerformClick();
+            Poll();
+            Assert.Equal(0x17, session.Read(0x20, 0, 0x02, 1)[0]);
+            Assert.Equal(0x17, session.Read(0x21, 0, 0x02, 1)[0]);
+            Session.Until(() => !Find<TextBox>("monitorEnableAllowed").Visible);
+            Assert.False(Find<TextBox>("monitorEnableAllowed").Visible);
+        }
     }
 }
