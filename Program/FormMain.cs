@@ -20,7 +20,21 @@ namespace Melmetix.Core.UI
 
         private void FormMain_Load(object sender, EventArgs e)
         {
+            CreateHandles(settingsTab);
             initializer.onLoad(monitorTab, settingsTab, delegate { });
+        }
+
+        /// <summary>
+        /// Creates the window handles of the hidden tab's controls, so that the polling thread's updates
+        /// reach them on the UI thread (PerformSafely) rather than on its own.
+        /// </summary>
+        private static void CreateHandles(Control control)
+        {
+            IntPtr handle = control.Handle;
+            foreach (Control child in control.Controls)
+            {
+                CreateHandles(child);
+            }
         }
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)

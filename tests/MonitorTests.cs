@@ -12,10 +12,10 @@ using Xunit;
 namespace Melmetix.Tests
 {
     [Collection("device")]
-    public class MonitorTests
+    public class MonitorTests : System.IDisposable
     {
         private readonly Session session = new Session();
-        private readonly MonitorTabControl tab = new MonitorTabControl();
+        private readonly MonitorTabControl tab = Session.Shown(new MonitorTabControl());
 
         public MonitorTests()
         {
@@ -24,6 +24,11 @@ namespace Melmetix.Tests
             session.Controller.RegisterMonitorItems(tab.MonitorItems);
             session.Controller.RegisterRecordingUIComponents(tab.GetRecordingUIComponents());
             session.Controller.RegisterErrorListMonitor(new Melmetix.MonitorControlLibrary.MonitorItemList(tab.ErrorList));
+        }
+
+        public void Dispose()
+        {
+            tab.FindForm().Dispose();
         }
 
         private T Find<T>(string name) where T : Control
@@ -39,7 +44,9 @@ namespace Melmetix.Tests
             for (int i = 0, rounds = 0; i < 400 && rounds < 4; i++)
             {
                 session.Controller.Poll(step, round);
-                if (WaitHandle.WaitAny(new WaitHandle[] { step, round }, 10000) == 1)
+                int signaled = WaitHandle.WaitTimeout;
+                Session.Until(() => (signaled = WaitHandle.WaitAny(new WaitHandle[] { step, round }, 0)) != WaitHandle.WaitTimeout);
+                if (signaled == 1)
                 {
                     rounds++;
                     session.Controller.RecordIfNecessary();

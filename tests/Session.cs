@@ -13,9 +13,13 @@ namespace Melmetix.Tests
         public readonly MainController Controller;
         public readonly PMBusI2CWrapperImpl Device = new PMBusI2CWrapperImpl();
 
-        public Session()
+        public Session() : this(DeviceFile.Shipped)
         {
-            DeviceFile.Use(DeviceFile.Shipped);
+        }
+
+        public Session(string[] deviceFile)
+        {
+            DeviceFile.Use(deviceFile);
             Controller = new MainController(1);
             var scanned = new ManualResetEvent(false);
             Controller.DetectPowerArchitecture(new ConverterScanHandlerImpl((a, m) => { }, a => { }, () => scanned.Set(), m => scanned.Set()));
@@ -23,6 +27,15 @@ namespace Melmetix.Tests
             var polled = new ManualResetEvent(false);
             Controller.PollFull(a => { }, () => polled.Set());
             polled.WaitOne(60000);
+        }
+
+        /// <summary>Shows a tab in a window, as the main window holds it.</summary>
+        public static T Shown<T>(T tab) where T : Control
+        {
+            var window = new Form { Size = new System.Drawing.Size(1100, 850) };
+            window.Controls.Add(tab);
+            window.Show();
+            return tab;
         }
 
         /// <summary>Reads a command's answer on a page of the device.</summary>
@@ -46,6 +59,11 @@ namespace Melmetix.Tests
         /// <summary>Clicks a button that opens a progress dialog, and closes the dialog once it has finished.</summary>
         public static string ClickThroughProgress(Button button)
         {
+            return ThroughProgress(button.PerformClick);
+        }
+
+        public static string ThroughProgress(Action click)
+        {
             string shown = "";
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -60,7 +78,7 @@ namespace Melmetix.Tests
                 }
             };
             timer.Start();
-            button.PerformClick();
+            click();
             timer.Stop();
             return shown.Trim();
         }
