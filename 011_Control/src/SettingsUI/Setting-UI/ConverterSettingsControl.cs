@@ -149,11 +149,11 @@ namespace Melmetix.Core.UI
             Func<ConverterSettingValidator, double, Option<string>> validate)
         {
             var caption = new Label();
-            caption.Location = new Point(10 + column * 310, 14 + row * 32);
-            caption.Size = new Size(190, 20);
+            caption.Location = new Point(90 + column * 270, 14 + row * 32);
+            caption.Size = new Size(170, 20);
             caption.Text = label;
             var box = new TextBox();
-            box.Location = new Point(200 + column * 310, 10 + row * 32);
+            box.Location = new Point(265 + column * 270, 10 + row * 32);
             box.Name = "text" + label.Replace(" ", "").Replace("(", "").Replace(")", "");
             box.Size = new Size(90, 22);
             box.TextAlign = HorizontalAlignment.Right;
@@ -188,7 +188,7 @@ namespace Melmetix.Core.UI
             // 
             // buttonSet
             // 
-            this.buttonSet.Location = new System.Drawing.Point(10, 240);
+            this.buttonSet.Location = new System.Drawing.Point(90, 240);
             this.buttonSet.Name = "buttonSet";
             this.buttonSet.Size = new System.Drawing.Size(100, 28);
             this.buttonSet.Text = "Set";
@@ -196,7 +196,7 @@ namespace Melmetix.Core.UI
             // 
             // buttonRestore
             // 
-            this.buttonRestore.Location = new System.Drawing.Point(120, 240);
+            this.buttonRestore.Location = new System.Drawing.Point(200, 240);
             this.buttonRestore.Name = "buttonRestore";
             this.buttonRestore.Size = new System.Drawing.Size(100, 28);
             this.buttonRestore.Text = "Restore";
@@ -204,7 +204,7 @@ namespace Melmetix.Core.UI
             // 
             // buttonResetFault
             // 
-            this.buttonResetFault.Location = new System.Drawing.Point(230, 240);
+            this.buttonResetFault.Location = new System.Drawing.Point(310, 240);
             this.buttonResetFault.Name = "buttonResetFault";
             this.buttonResetFault.Size = new System.Drawing.Size(100, 28);
             this.buttonResetFault.Text = "Reset Fault";
@@ -213,9 +213,9 @@ namespace Melmetix.Core.UI
             // labelMessage
             // 
             this.labelMessage.ForeColor = System.Drawing.Color.Red;
-            this.labelMessage.Location = new System.Drawing.Point(10, 280);
+            this.labelMessage.Location = new System.Drawing.Point(90, 280);
             this.labelMessage.Name = "labelMessage";
-            this.labelMessage.Size = new System.Drawing.Size(610, 60);
+            this.labelMessage.Size = new System.Drawing.Size(540, 60);
             // 
             // ConverterSettingsControl
             // 
