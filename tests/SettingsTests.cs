@@ -9,7 +9,7 @@ namespace Melmetix.Tests
     [Collection("device")]
     public class SettingsTests : System.IDisposable
     {
-        private readonly Session session = new Session();
+        private readonly Session session = new Session(DeviceFile.Device("20", "20"));
         private readonly SettingsTabControl tab = Session.Shown(new SettingsTabControl());
 
         public SettingsTests()

@@ -31,7 +31,7 @@ namespace Melmetix.Core.UI
         private Action<int> onRestore = index => { };
         private Action<int> onResetFault = index => { };
         private readonly List<Field> fields = new List<Field>();
-        private int converterIndex;
+        private int converterIndex = -1;
         private DCDCConverter converter = new DCDCConverter();
         private ConverterSettings shown;
 
