@@ -174,8 +174,7 @@ uint8_t MPUI2CWrite(uint8_t address, uint16_t byte_count, uint8_t *bytes, uint16
 
 uint8_t MPUI2CRead(uint8_t address, uint16_t byte_count, uint8_t *bytes, uint16_t send_stop)
 {
-    load();
-    return read_command(address >> 1, last_command[(address >> 1) & 0x7F], bytes, byte_count);
+    return read_command(address >> 1, last_command[address >> 1], bytes, byte_count);
 }
 
 uint8_t MPUI2CWriteArray(uint8_t address, uint8_t sub_address, uint16_t byte_count, uint8_t *bytes)
