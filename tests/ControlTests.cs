@@ -66,6 +66,44 @@ namespace Melmetix.Tests
         }
 
         [Fact]
+        public void ConverterViewsTellWhoWaitsForTheirUpdate()
+        {
+            var told = new System.Collections.Generic.List<MonitorItem>();
+            var expanded = new ExpandedConverterControl { MonitorItemName = "ExpandedConverter" };
+            var architecture = new PowerArchitectureControl();
+            expanded.SetOnAfterUpdate((item, value) => told.Add(item));
+            architecture.SetOnAfterUpdate((item, value) => told.Add(item));
+            PowerConversionModel model = ModelWithValues();
+            expanded.update(model);
+            architecture.update(model);
+            Assert.Equal(new MonitorItem[] { expanded, architecture }, told);
+        }
+
+        [Fact]
+        public void ImageWithNoPictureForItsValueHides()
+        {
+            var image = new MonitorImageControl { HiddenIfValueIsNone = false };
+            image.SetImageIndex(Op.Some(2));
+            Assert.False(image.Visible);
+        }
+
+        [Fact]
+        public void MonitorItemNamesStayTheSameWhenReadAgain()
+        {
+            var groups = new MonitorItemGroup[]
+            {
+                new FaultStatusControl { MonitorNamePrefix = "ExpandedConverter." },
+                new ExpandedConverterDetailsControl(),
+                new DCDCConverterControl { MonitorNamePrefix = "DCDCConverter0." },
+            };
+            foreach (MonitorItemGroup group in groups)
+            {
+                string[] first = group.MonitorItems.Items.Select(item => item.MonitorItemName).ToArray();
+                Assert.Equal(first, group.MonitorItems.Items.Select(item => item.MonitorItemName).ToArray());
+            }
+        }
+
+        [Fact]
         public void SettingsTabPartsAndDialogsLoadTheirResources()
         {
             PowerConversionModel model = ModelWithValues();

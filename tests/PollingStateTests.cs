@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 using Melmetix.Core;
 using Melmetix.Core.Model;
 using Xunit;
@@ -50,6 +51,28 @@ namespace Melmetix.Tests
             state = state.Advanced(new List<PollingProcedurePackage> { new PollingProcedurePackage() });
             Assert.Equal("0:0", Position(state));
             Assert.True(state.ConverterRoundEnded(0).get());
+        }
+
+        [Fact]
+        public void ConnectedConvertersArePolledPastADisconnectedOne()
+        {
+            var model = new PowerConversionModel();
+            model.ConverterAtIndex(1).Converter.Connected = true;
+            PowerConversionPollingState state = new PowerConversionPollingServiceImpl()
+                .StartPollFull(model, new List<PollingProcedurePackage> { new PollingProcedurePackage() });
+            Assert.Same(model.ConverterAtIndex(1), state.Converter().getOrElse(null));
+        }
+
+        [Fact]
+        public void PollingStartsAgainAfterItWasStopped()
+        {
+            var thread = new PollingThread(1);
+            thread.start((step, round) => round.Set(), () => { });
+            thread.stop();
+            var polled = new ManualResetEvent(false);
+            thread.start((step, round) => round.Set(), () => polled.Set());
+            Assert.True(polled.WaitOne(5000));
+            thread.stop();
         }
     }
 }

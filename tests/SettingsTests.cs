@@ -51,6 +51,9 @@ namespace Melmetix.Tests
             Assert.Contains("OVA", tab.Controls.Find("labelMessage", true).First().Text);
             Assert.Empty(Application.OpenForms.OfType<FormSettingProgress>());
             Assert.Equal(1.8, new L16uMarshaler().unmarshal(session.Read(0x20, 0, 0x21, 2)), 3);
+            Box("OVA (V)").Text = "abc";
+            Button("buttonSet").PerformClick();
+            Assert.Equal("Please enter a number for OVA (V)", tab.Controls.Find("labelMessage", true).First().Text);
         }
 
         [Fact]

@@ -63,6 +63,14 @@ namespace Melmetix.Tests
         }
 
         [Fact]
+        public void TextThatIsNoNumberParsesToNone()
+        {
+            Assert.True(TextParser.toOptionInt("10 ms").isEmpty());
+            Assert.True(TextParser.toOptionByte("300").isEmpty());
+            Assert.Equal(12, TextParser.toOptionInt("12").get());
+        }
+
+        [Fact]
         public void UnknownModelsRefuseEverySetting()
         {
             Assert.True(SupportedConverterProperties.defaultProperties.Validator.validate(new ConverterSettings()).isDefined());

@@ -99,7 +99,7 @@ namespace Melmetix.Core
 
     /// <summary>
     /// Returns None if lop.Connected == rop.Connected == true.
-    /// Returns LESS_THAN if neither is connected.
+    /// Returns EQUALS if neither is connected.
     /// 
     /// By Design:
     /// If rop.Connected is true and lop.Connected is false, it simply returns MORE_THAN
@@ -119,9 +119,13 @@ namespace Melmetix.Core
       {
         return Op.Some(MORE_THAN);
       }
-      else
+      else if (lop.Connected)
       {
         return Op.Some(LESS_THAN);
+      }
+      else
+      {
+        return Op.Some(EQUALS);
       }
     }
 

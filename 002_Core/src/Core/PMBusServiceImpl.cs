@@ -80,7 +80,7 @@ namespace Melmetix.Core
                 logger.DebugFormat("Just executed step with result {0}", result);
                 if (handleEmptyResultAndIfShouldTerminate(target, result, onError, onSuccessOrFailure))
                 {
-                    break;
+                    return;
                 }
             }
             onSuccessOrFailure.Execute(new SuccessOrFailure(() => Nothing.instance()));

@@ -29,6 +29,7 @@ namespace Melmetix.Core
         public void start(Action<AutoResetEvent, AutoResetEvent> pollAction, Action roundCompletedAction)
         {
             cancellationTokenSource = new CancellationTokenSource();
+            AutoResetEvent[] waitHandles = this.waitHandles;
             task = Task.Factory.StartNew(obj =>
             {
                 CancellationToken ct = (CancellationToken)obj;
@@ -60,6 +61,9 @@ namespace Melmetix.Core
                     }
                 }
 
+                waitHandles[STEP_COMPLETED_INDEX].Close();
+                waitHandles[ROUND_COMPLETED_INDEX].Close();
+
                 if (logger.IsDebugEnabled)
                     logger.Debug("Polling Thread stopped.");
 
@@ -75,9 +79,7 @@ namespace Melmetix.Core
             }
             cancellationTokenSource.Cancel();
 
-            waitHandles[STEP_COMPLETED_INDEX].Close();
-            waitHandles[ROUND_COMPLETED_INDEX].Close();
-
+            waitHandles = new AutoResetEvent[2] { new AutoResetEvent(false), new AutoResetEvent(false) };
 
         }
 

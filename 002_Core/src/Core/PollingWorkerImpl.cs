@@ -145,7 +145,7 @@ namespace Melmetix.Core
             {
                 if (!model.ConverterAtIndex(iConverter).Converter.Connected)
                 {
-                    break;
+                    continue;
                 }
                 detectedCount++;
             }
@@ -162,7 +162,7 @@ namespace Melmetix.Core
             {
                 if (!model.ConverterAtIndex(iConverter).Converter.Connected)
                 {
-                    break;
+                    continue;
                 }
                 DCDCConverterModel converter = model.ConverterAtIndex(iConverter);
                 PollingProcedurePackage procedure = pollingService.PollingProcedures(converter, detector, poller);

@@ -82,6 +82,10 @@ namespace Melmetix.Core.Entity
 
         public bool Equals(Rail other)
         {
+            if (other == null)
+            {
+                return false;
+            }
             return new EqualsBuilder()
                 .Append(railId, other.railId)
                 .Append(phasesInRail, other.phasesInRail)

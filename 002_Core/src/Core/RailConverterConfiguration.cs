@@ -103,6 +103,10 @@ namespace Melmetix.Core.Entity
 
         public bool Equals(RailConverterConfiguration other)
         {
+            if (other == null)
+            {
+                return false;
+            }
             return new EqualsBuilder()
                 .Append(slaveAddress, other.slaveAddress)
                 .Append(modelType, other.modelType)

@@ -48,6 +48,10 @@ namespace Melmetix.Core.Entity
 
         public bool Equals(RailMaster other)
         {
+            if (other == null)
+            {
+                return false;
+            }
             return new EqualsBuilder()
                 .Append(rail, other.rail)
                 .Append(masterSlaveAddress, other.masterSlaveAddress)

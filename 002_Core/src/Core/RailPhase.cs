@@ -60,6 +60,10 @@ namespace Melmetix.Core.Entity
 
         public bool Equals(RailPhase other)
         {
+            if (other == null)
+            {
+                return false;
+            }
             return new EqualsBuilder()
                 .Append(phaseId, other.phaseId)
                 .Append(rail, other.rail)

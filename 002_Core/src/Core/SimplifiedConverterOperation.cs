@@ -14,7 +14,7 @@ namespace Melmetix.Core
 
         public static bool isEnabled(ConverterOperation op)
         {
-            return op == ConverterOperation.NORMINAL_ON || op == ConverterOperation.SOFT_OFF;
+            return op != ConverterOperation.IMMEDIATE_OFF && op != ConverterOperation.SOFT_OFF;
         }
     }
 }

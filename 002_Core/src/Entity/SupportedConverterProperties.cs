@@ -146,7 +146,8 @@ namespace Melmetix.Core.Entity
                 .IsEquals;
         }
 
-        public override int GetHashCode() { return new HashCodeBuilder().Append((object)frequency).GetHashCode(); }
+        // Frequencies within the precision are equal, so the hash cannot depend on the frequency.
+        public override int GetHashCode() { return 0; }
 
         public override string ToString()
         {

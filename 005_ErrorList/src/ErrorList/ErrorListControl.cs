@@ -126,6 +126,7 @@ namespace Melmetix.Core.UI
 				List<ErrorItem> filtered = util.FilteredItems(this.errors, slaveAddress, selectedErrorType);
 				export(settings.SelectedFilePath(), filtered);
 			}
+			settings.Dispose();
 		}
 
 		void export(string filePath, List<ErrorItem> filtered){

@@ -78,11 +78,11 @@ namespace Melmetix.Core.UI{
 		}
 
 		string AskUserForFile(){
-			SaveFileDialog dialog = new SaveFileDialog();
-			dialog.Filter = "CSV Files (.txt; *.csv)|*.txt;*.csv|All Files (*.*)|*.*";
-			dialog.FilterIndex = 1;
-			dialog.ShowDialog();
-			return dialog.FileName;
+			using (SaveFileDialog dialog = new SaveFileDialog()){
+				dialog.Filter = "CSV Files (.txt; *.csv)|*.txt;*.csv|All Files (*.*)|*.*";
+				dialog.FilterIndex = 1;
+				return dialog.ShowDialog() == DialogResult.OK ? dialog.FileName : textExportFile.Text;
+			}
 		}
 
 		/// <summary> 

@@ -141,6 +141,7 @@ namespace Melmetix.Core.UI
                     HourGlass.Enabled = false;
                 }
 			});
+			onAfterUpdate(this, value);
 		}
 
         private void updateOnOffConfigComponents(PowerConversionModel model)

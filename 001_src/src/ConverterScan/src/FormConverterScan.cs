@@ -12,8 +12,9 @@ namespace Melmetix.Core.UI {
 	public class ConverterScanOps {
 		
 		public static DialogResult startScan(ProgramInitializer initializer) {
-			FormConverterScan form = new FormConverterScan(initializer);
-			return form.ShowDialog();
+			using (FormConverterScan form = new FormConverterScan(initializer)) {
+				return form.ShowDialog();
+			}
 		}
 	}
 

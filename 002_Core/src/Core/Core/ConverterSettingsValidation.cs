@@ -167,8 +167,8 @@ namespace Melmetix.Core
                     return Option<string>.None();
                 else
                 {
-                    string lower = string.Format(precisionFormat(0, 0), lowerPercent);
-                    string upper = string.Format(precisionFormat(0, 0), upperPercent);
+                    string lower = string.Format(precisionFormat(0, precision), lowerPercent);
+                    string upper = string.Format(precisionFormat(0, precision), upperPercent);
                     string error = "Please enter a value of {0} within [{1}%, {2}%] of {3}";
                     return Op.Some(string.Format(error, field.DisplayName, lower, upper, otherField.DisplayName));
                 }

@@ -96,7 +96,7 @@ namespace Melmetix.Core
             catch (Exception e)
             {
                 logger.ErrorFormat("Failed to initialize PMBus adapter. Reason: {0}.", e.ToString());
-
+                throw;
             }
         }
 

@@ -82,8 +82,14 @@ namespace Melmetix.Core
         private void WriteHeader(MonitorDataRecordFile recordFile)
         {
             recordFile.Open(false);
-            recordFile.WriteHeader();
-            recordFile.Close();
+            try
+            {
+                recordFile.WriteHeader();
+            }
+            finally
+            {
+                recordFile.Close();
+            }
         }
 
         public void update(object value)
@@ -117,8 +123,14 @@ namespace Melmetix.Core
                 if (needToRecord())
                 {
                     recordFile.Open(true);
-                    RecordConverters(value as PowerConversionModel);
-                    recordFile.Close();
+                    try
+                    {
+                        RecordConverters(value as PowerConversionModel);
+                    }
+                    finally
+                    {
+                        recordFile.Close();
+                    }
                 }
 
                 pollingsSinceLastSave = (pollingsSinceLastSave + 1) % options.Frequency;

@@ -48,10 +48,10 @@ namespace Melmetix.Core
             {
                 if (!model.ConverterAtIndex(i).Converter.Connected)
                 {
-                    break;
+                    continue;
                 }
                 DCDCConverterModel converterModel = model.ConverterAtIndex(i);
-                Tuple<PollingProcedure, bool> procedure = procedures(i);
+                Tuple<PollingProcedure, bool> procedure = procedures(factory.converterStates.Count);
                 factory.Add(converterModel, procedure.Item1, procedure.Item2);
             }
             return factory.Build();

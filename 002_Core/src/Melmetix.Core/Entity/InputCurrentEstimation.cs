@@ -17,7 +17,7 @@ namespace Melmetix.Core.Entity
         private InputCurrentEstimationQuadratic quadratic2;
         private InputCurrentEstimationQuadratic quadratic3;
         public InputCurrentEstimationVoutCoefficients(double ova, InputCurrentEstimationQuadratic q0, InputCurrentEstimationQuadratic q1, InputCurrentEstimationQuadratic q2, InputCurrentEstimationQuadratic q3) :
-            this(ova, Op.Some(ova), q0, q1, q2, q3) {}
+            this(ova, Op.None<double>(), q0, q1, q2, q3) {}
         public InputCurrentEstimationVoutCoefficients(double ova, Option<double> ovb, InputCurrentEstimationQuadratic q0, InputCurrentEstimationQuadratic q1, InputCurrentEstimationQuadratic q2, InputCurrentEstimationQuadratic q3) {
             this.ova = ova;
             this.ovb = ovb;

@@ -84,7 +84,7 @@ namespace Melmetix.Core
         {
             get
             {
-                if (index < configuration.Count)
+                if (index >= 0 && index < configuration.Count)
                 {
                     return Op.Some(configuration[index]);
                 }

@@ -12,6 +12,7 @@ namespace Melmetix.Core.UI
         ConverterControlUtil util;
         string monitorItemName = "Name";
         string monitorNamePrefix = "";
+        bool itemNamesPrefixed;
         Action<MonitorItem, object> onAfterUpdate = delegate { };
         Action onClicked = delegate { };
 
@@ -42,7 +43,11 @@ namespace Melmetix.Core.UI
                         monitorSlaveAddress)
                     .Append(loadInfoA.MonitorItems)
                     .Append(loadInfoB.MonitorItems);
-                items.PrefixItemNamesWith(monitorNamePrefix);
+                if (!itemNamesPrefixed)
+                {
+                    items.PrefixItemNamesWith(monitorNamePrefix);
+                    itemNamesPrefixed = true;
+                }
                 return items
                     .Append(this);
             }

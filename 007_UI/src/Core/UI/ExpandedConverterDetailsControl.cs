@@ -8,6 +8,7 @@ namespace Melmetix.Core.UI
     public class ExpandedConverterDetailsControl : UserControl, MonitorItemGroup, MonitorItem
     {
         private string monitorItemName = "ExpandedConverter";
+        private MonitorItemList prefixedItems;
 
         public ExpandedConverterDetailsControl()
         {
@@ -21,11 +22,11 @@ namespace Melmetix.Core.UI
         }
 
         public MonitorItemList MonitorItems =>
-                        new MonitorItemList()
+                        (prefixedItems = prefixedItems ?? new MonitorItemList()
                             .Append(faultStatus.MonitorItems)
                             .Append(converter.MonitorItems)
                             .Append(monitorOuputPower)
-                            .PrefixedItemNamesWith(monitorItemName)
+                            .PrefixedItemNamesWith(monitorItemName))
                             .Append(this);
 
         private Action<MonitorItem, object> onAfterUpdate = (item, value) => { }; //Defaulting to nop

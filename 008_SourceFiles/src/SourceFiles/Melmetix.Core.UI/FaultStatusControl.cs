@@ -6,6 +6,7 @@ namespace Melmetix.Core.UI
     {
         #region Private Data
         private string monitorNamePrefix;
+        private bool itemNamesPrefixed;
         #endregion
         public FaultStatusControl()
         {
@@ -19,7 +20,11 @@ namespace Melmetix.Core.UI
                 Melmetix.MonitorControlLibrary.MonitorItemList monitorItems = new MonitorControlLibrary.MonitorItemList(
                     this.monitorUVLO, this.monitorOVLO, this.monitorOTP, this.monitorOVPA, this.monitorOVPB, this.monitorOCPA, this.monitorOCPB);
 
-                monitorItems.PrefixItemNamesWith(this.monitorNamePrefix);
+                if (!itemNamesPrefixed)
+                {
+                    monitorItems.PrefixItemNamesWith(this.monitorNamePrefix);
+                    itemNamesPrefixed = true;
+                }
                 return monitorItems;
             }
         }

@@ -62,6 +62,7 @@ namespace Melmetix.Core.UI
             var progressForm = this.CreateProgressForm("Configuration");
             this.onSet(converterIndex, settings, progressForm.Item2);
             progressForm.Item1.ShowDialog();
+            progressForm.Item1.Dispose();
         }
 
         private Tuple<FormSettingProgress, Action<Option<ErrorItem>>> CreateProgressForm(string messagePrefix)
@@ -87,6 +88,7 @@ namespace Melmetix.Core.UI
             var progressForm = this.CreateProgressForm("Restore");
             this.onRestore(converterIndex, progressForm.Item2);
             progressForm.Item1.ShowDialog();
+            progressForm.Item1.Dispose();
         }
 
         private void ResetFault(int converterIndex)
@@ -94,6 +96,7 @@ namespace Melmetix.Core.UI
             var progressForm = this.CreateProgressForm("Reset Fault");
             this.onResetFault(converterIndex, progressForm.Item2);
             progressForm.Item1.ShowDialog();
+            progressForm.Item1.Dispose();
         }
 
         public MonitorItemList MonitorItems
@@ -168,11 +171,13 @@ namespace Melmetix.Core.UI
 
         private Option<PowerArchitectureConfiguration> AcquirePowerArchitectureConfiguration(PowerArchitectureConfiguration original)
         {
-            var frm = new FormPowerArchitectureSettings(original);
-            DialogResult dr = frm.ShowDialog();
-            if (dr == System.Windows.Forms.DialogResult.OK)
+            using (var frm = new FormPowerArchitectureSettings(original))
             {
-                return Op.Some(frm.ArchitectureConfig);
+                DialogResult dr = frm.ShowDialog();
+                if (dr == System.Windows.Forms.DialogResult.OK)
+                {
+                    return Op.Some(frm.ArchitectureConfig);
+                }
             }
 
             return Op.None<PowerArchitectureConfiguration>();
@@ -186,6 +191,7 @@ namespace Melmetix.Core.UI
                 this.powerArchitectureConfiguration = config;
                 this.onConfigureArchitecture(config.get(), progressForm.Item2);
                 progressForm.Item1.ShowDialog();
+                progressForm.Item1.Dispose();
             }
         }
     }

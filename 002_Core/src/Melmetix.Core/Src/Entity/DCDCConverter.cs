@@ -455,6 +455,10 @@ namespace Melmetix.Core.Entity
 
         public bool Equals(DCDCConverter other)
         {
+            if (other == null)
+            {
+                return false;
+            }
             Func<ElectricalInOut, ElectricalInOut, bool> elecFunc
                 = (o1, o2) => o1.Equals(o2);
 
@@ -498,6 +502,8 @@ namespace Melmetix.Core.Entity
                 .Append<Option<double>>(settingFaultLevelOVPB, other.settingFaultLevelOVPB, Option<double>.EqualsFunc())
                 .Append<Option<double>>(settingFaultLevelOCPA, other.settingFaultLevelOCPA, Option<double>.EqualsFunc())
                 .Append<Option<double>>(settingFaultLevelOCPB, other.settingFaultLevelOCPB, Option<double>.EqualsFunc())
+                .Append<Option<double>>(settingFaultLevelPeakOCPA, other.settingFaultLevelPeakOCPA, Option<double>.EqualsFunc())
+                .Append<Option<double>>(settingFaultLevelPeakOCPB, other.settingFaultLevelPeakOCPB, Option<double>.EqualsFunc())
                 .Append<Option<ConverterOperation>>(operationModeA, other.operationModeA, Option<ConverterOperation>.EqualsFunc())
                 .Append<Option<ConverterOperation>>(operationModeB, other.operationModeB, Option<ConverterOperation>.EqualsFunc())
                 .Append<Option<OnOffConfig>>(onOffConfigA, other.onOffConfigA, Option<OnOffConfig>.EqualsFunc())

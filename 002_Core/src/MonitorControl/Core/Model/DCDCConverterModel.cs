@@ -219,9 +219,9 @@ namespace Melmetix.Core.Model
                     return Option<double>.None();
                 }
 
-                if (inPower.get() < ZERO && outPower.get() < ZERO)
+                if (inPower.get() < ZERO)
                 {
-                    //input power and output power are "zero", avoid division by zero exceptions
+                    //input power is "zero", avoid division by zero exceptions
                     return Option<double>.None();
                 }
                 else

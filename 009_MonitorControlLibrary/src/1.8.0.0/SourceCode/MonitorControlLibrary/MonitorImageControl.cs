@@ -99,7 +99,7 @@ namespace Melmetix.MonitorControlLibrary
 
     private void updateUnavailableValue()
     {
-      if (hiddenIfValueIsNone)
+      if (hiddenIfValueIsNone || defaultIndexIfValueIsNone < 0 || defaultIndexIfValueIsNone >= images.Count)
         this.PerformSafely(() => this.Visible = false);
       else
         showImageAtIndex(defaultIndexIfValueIsNone);

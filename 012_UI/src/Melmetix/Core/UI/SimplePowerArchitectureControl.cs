@@ -70,6 +70,7 @@ namespace Melmetix.Core.UI {
 				if (HourGlass.Enabled)
 					HourGlass.Enabled = false;
             });
+            onAfterUpdate(this, value);
         }
 
         protected override void Dispose(bool disposing) {

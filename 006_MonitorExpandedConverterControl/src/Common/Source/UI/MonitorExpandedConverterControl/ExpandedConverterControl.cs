@@ -68,6 +68,7 @@ namespace Melmetix.Core.UI
             util.update(model);
             util.updateArrow(monitorInput, model);
             util.updateInputInfo(inputInfo, converter);
+            onAfterUpdate(this, value);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Melmetix.Util
 
         public bool Equals(Nothing other)
         {
-            return true;
+            return !ReferenceEquals(other, null);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Melmetix.Util
 
         public static string FormatArray<T>(T[] array, string delimiter = ", ", string start = "", string end = "")
         {
-            Func<T, string> formatter = x => x.ToString();
+            Func<T, string> formatter = x => x == null ? "null" : x.ToString();
             return FormatArray<T>(array, formatter, delimiter, start, end);
         }
 

@@ -14,7 +14,7 @@ namespace Melmetix.Util
         public static Option<byte> toOptionByte(string s)
         {
             Option<string> s1 = OptionFactory.fromString(s);
-            return s1.map(x => byte.Parse(x));
+            return s1.flatMap(x => byte.TryParse(x, out byte value) ? Op.Some(value) : Op.None<byte>());
         }
 
         public static Option<byte> toOptionHexByte(string s) {
@@ -66,7 +66,7 @@ namespace Melmetix.Util
         public static Option<int> toOptionInt(string s)
         {
             Option<string> s1 = OptionFactory.fromString(s);
-            return s1.map(x => int.Parse(x));
+            return s1.flatMap(x => int.TryParse(x, out int value) ? Op.Some(value) : Op.None<int>());
         }
 
         public static bool doubleIsValid(string s, double min, double max)
@@ -78,11 +78,15 @@ namespace Melmetix.Util
         public static Option<double> toOptionDouble(string s)
         {
             Option<string> s1 = OptionFactory.fromString(s);
-            return s1.map(x => double.Parse(x));
+            return s1.flatMap(x => double.TryParse(x, out double value) ? Op.Some(value) : Op.None<double>());
         }
 
         public static Option<bool> toOptionBool(string s)
         {
+            if (s == null)
+            {
+                return Option<bool>.None();
+            }
             if(s.ToLower().Equals("true"))
             {
                 return Option<bool>.Some(true);
