@@ -41,9 +41,9 @@ namespace Melmetix.Core.UI {
 		}
 
 		private void FormConverterScan_Load(object sender, EventArgs e) {
-			ConverterScanHandlerImpl awaitHandler = new ConverterScanHandlerImpl(onDetectValidAt, onDetectInvalidAt,
+			ConverterScanHandlerImpl scanHandler = new ConverterScanHandlerImpl(onDetectValidAt, onDetectInvalidAt,
 				onScanCompleted, onDetectError);
-			initializer.onStartConverterScan(awaitHandler);
+			initializer.onStartConverterScan(scanHandler);
 		}
 
 		public void onDetectError(string message) {
@@ -123,7 +123,7 @@ namespace Melmetix.Core.UI {
 			logger.DebugFormat("onScanCompleted; Progress={0}", progressScan.Value);
 			incrementProgress();
 			this.Text = "Initialize User Interface";
-			labelWait.Text = string.Format("Please wait while converter data are being intialized");
+			labelWait.Text = "Please wait while converter data are being intialized";
 			labelCurrent.Text = "";
 		}
 
