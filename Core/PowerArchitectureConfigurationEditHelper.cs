@@ -29,7 +29,7 @@ namespace Melmetix.Core
         private List<RailConverterConfiguration> SortedRailConverterConfigurations(PowerArchitectureConfiguration configuration)
         {
             List<RailConverterConfiguration> railConfigurations = configuration.CopyOfAll;
-            List<RailMaster>                 railMasters        = FindRailMasters(configuration);
+            List<RailMaster> railMasters = FindRailMasters(configuration);
             RailConverterConfigurationComparer comparer = new RailConverterConfigurationComparer(railMasters);
 
             railConfigurations.Sort(comparer);
@@ -39,7 +39,7 @@ namespace Melmetix.Core
 
         private List<RailMaster> FindRailMasters(PowerArchitectureConfiguration configuration)
         {
-            int              count = configuration.Count;
+            int count = configuration.Count;
             List<RailMaster> masters = new List<RailMaster>();
 
             for (int i = 0; i < count; ++i)
@@ -65,11 +65,9 @@ namespace Melmetix.Core
 
         private RailMaster extractRailMaster(RailConverterConfiguration c)
         {
-            byte         masterAddress = c.SlaveAddress;
-            Rail         rail          = new Rail(c.DDCConfigA.RailId, c.DDCConfigA.PhasesInRail);
-            RailMaster   master        = new RailMaster(rail, masterAddress);
-
-            return master;
+            byte masterAddress = c.SlaveAddress;
+            Rail rail = new Rail(c.DDCConfigA.RailId, c.DDCConfigA.PhasesInRail);
+            return new RailMaster(rail, masterAddress);
         }
 
         /// <returns> edited configuration</returns>
@@ -144,12 +142,11 @@ namespace Melmetix.Core
         public PowerArchitectureConfigurationEditHelper MasterChanged(int index)
         {
             List<RailConverterConfiguration> newConfigurations = configuration.Clone().CopyOfAll;
-            RailConverterConfiguration       newSlave          = newConfigurations[index];
+            RailConverterConfiguration newSlave = newConfigurations[index];
 
-            int                                                                    railId            = newSlave.DDCConfigA.RailId;
-            Tuple<RailConverterConfiguration, int>                                 pair              = FindMaster(newConfigurations, newSlave, railId);
-            RailConverterConfiguration newMaster           = pair.Item1;
-            int                                                                    masterIndex       = pair.Item2;
+            int railId = newSlave.DDCConfigA.RailId;
+            Tuple<RailConverterConfiguration, int> pair = FindMaster(newConfigurations, newSlave, railId);
+            RailConverterConfiguration newMaster = pair.Item1;
 
             SwapMasterSlave(newSlave, newMaster);
 
@@ -162,7 +159,7 @@ namespace Melmetix.Core
         private Tuple<RailConverterConfiguration, int> FindMaster(List<RailConverterConfiguration> configs,RailConverterConfiguration slave, int railId)
         {
             RailConverterConfiguration master = null;
-            int                              masterIndex = -1;
+            int masterIndex = -1;
 
             for (int i = 0; i < Count; ++i)
             {
@@ -182,7 +179,7 @@ namespace Melmetix.Core
         private void SwapMasterSlave(RailConverterConfiguration newMaster, RailConverterConfiguration newSlave)
         {
             newMaster.UserGlobalConfig.Sync = SyncIoControl.INTERNAL_CLOCK_AND_OUTPUT_INTERNAL_CLOCK;
-            newSlave.UserGlobalConfig.Sync  = SyncIoControl.EXTERNAL_CLOCK;
+            newSlave.UserGlobalConfig.Sync = SyncIoControl.EXTERNAL_CLOCK;
 
             SwapRailPhases(newMaster, newSlave);
         }
@@ -248,18 +245,18 @@ namespace Melmetix.Core
 
         private bool selectedIndicesHaveDifferentModelTypes(List<int> selectedIndices)
         {
-            int                                    selectedCount   = selectedIndices.Count;
-            bool                                   sameType        = true;
-            Option<ConverterModelType> previousModal = Op.None<ConverterModelType>();
+            int selectedCount = selectedIndices.Count;
+            bool sameType = true;
+            Option<ConverterModelType> previousModel = Op.None<ConverterModelType>();
 
             for (int i = 0; i < selectedCount; ++i)
             {
                 ConverterModelType currentModel = configuration[selectedIndices[i]].ModelType;
-                if (previousModal.isEmpty())
+                if (previousModel.isEmpty())
                 {
-                    previousModal = Op.Some(currentModel);
+                    previousModel = Op.Some(currentModel);
                 }
-                else if (!previousModal.get().Equals(currentModel))
+                else if (!previousModel.get().Equals(currentModel))
                 {
                     sameType = false;
                     break;
@@ -282,7 +279,7 @@ namespace Melmetix.Core
         {
             int selectedCount = selectedIndices.Count;
             Option<int> previousRailId = Op.None<int>();
-            bool         sameRail = true;
+            bool sameRail = true;
 
             for (int i = 0; i < selectedCount; ++i)
             {
@@ -302,8 +299,8 @@ namespace Melmetix.Core
 
         private bool selectedIndicesHaveCorrespondingRailSize(List<int> selectedIndices)
         {
-            int firstIndex         = selectedIndices[0];
-            int phasesInRail       = configuration[firstIndex].DDCConfigA.PhasesInRail;
+            int firstIndex = selectedIndices[0];
+            int phasesInRail = configuration[firstIndex].DDCConfigA.PhasesInRail;
 
             return selectedIndices.Count*2 == phasesInRail + 1;
         }
@@ -340,14 +337,14 @@ namespace Melmetix.Core
 
         private PowerArchitectureConfigurationEditHelper twoPhaseRailsCreated(List<int> selectedIndices)
         {
-            int                    index      = selectedIndices[0];
+            int index = selectedIndices[0];
             RailConverterConfiguration oldConfig = configuration[index];
             byte slaveAddress = oldConfig.SlaveAddress;
             ConverterModelType modelType = oldConfig.ModelType;
             int oldRailId = oldConfig.DDCConfigA.RailId;
             int freshRailId = findFirstUnused();
-            DDCConfig    ddcConfigA = new DDCConfig(phaseIdA: 0, railId: oldRailId, maxRailPhaseId: 1);
-            DDCConfig    ddcConfigB = new DDCConfig(phaseIdA: 1, railId: oldRailId, maxRailPhaseId: 1);
+            DDCConfig ddcConfigA = new DDCConfig(phaseIdA: 0, railId: oldRailId, maxRailPhaseId: 1);
+            DDCConfig ddcConfigB = new DDCConfig(phaseIdA: 1, railId: oldRailId, maxRailPhaseId: 1);
             UserGlobalConfig userGlobalConfig = oldConfig.UserGlobalConfig.CloneExceptSyncIoControl(SyncIoControl.INTERNAL_CLOCK);
 
             RailConverterConfiguration newConfig = new RailConverterConfiguration(slaveAddress, modelType, ddcConfigA, ddcConfigB, userGlobalConfig);
@@ -380,11 +377,11 @@ namespace Melmetix.Core
             int index = selectedIndices[0];
             RailConverterConfiguration railConfig = configuration[index];
 
-            byte                           slaveAddress = railConfig.SlaveAddress;
-            ConverterModelType modelType    = railConfig.ModelType;
-            DDCConfig              ddcConfigA      = new DDCConfig(phaseIdA: 0, railId: railConfig.DDCConfigA.RailId, maxRailPhaseId: 0);
-            DDCConfig              ddcConfigB      = new DDCConfig(phaseIdA: 0, railId: findFirstUnused(), maxRailPhaseId: 0);
-            UserGlobalConfig            userGlobalConfig = railConfig.UserGlobalConfig.CloneExceptSyncIoControl(SyncIoControl.INTERNAL_CLOCK);
+            byte slaveAddress = railConfig.SlaveAddress;
+            ConverterModelType modelType = railConfig.ModelType;
+            DDCConfig ddcConfigA = new DDCConfig(phaseIdA: 0, railId: railConfig.DDCConfigA.RailId, maxRailPhaseId: 0);
+            DDCConfig ddcConfigB = new DDCConfig(phaseIdA: 0, railId: findFirstUnused(), maxRailPhaseId: 0);
+            UserGlobalConfig userGlobalConfig = railConfig.UserGlobalConfig.CloneExceptSyncIoControl(SyncIoControl.INTERNAL_CLOCK);
 
             RailConverterConfiguration newConfig = new RailConverterConfiguration(slaveAddress, modelType, ddcConfigA, ddcConfigB, userGlobalConfig);
             List<RailConverterConfiguration> newConfigs = configuration.Clone().CopyOfAll;
@@ -409,8 +406,8 @@ namespace Melmetix.Core
 
         private bool railIdInUse(int railId)
         {
-            int  configCount  = Count;
-            bool found        = false;
+            int configCount = Count;
+            bool found = false;
 
             for (int i = 0; i < configCount; ++i)
             {
@@ -426,7 +423,7 @@ namespace Melmetix.Core
         private PowerArchitectureConfigurationEditHelper multiConverterRailsCreated(List<int> selectedIndices)
         {
             int freshRailId = findFirstUnused();
-            List<RailConverterConfiguration> newConfigs  = configuration.Clone().CopyOfAll;
+            List<RailConverterConfiguration> newConfigs = configuration.Clone().CopyOfAll;
 
             int phasesInRail = selectedIndices.Count * 2 - 1;
             for (int i = 0; i < selectedIndices.Count; ++i)
@@ -456,8 +453,8 @@ namespace Melmetix.Core
         /// </summary>
         private void reduceRailSize(List<RailConverterConfiguration> configs, int railId)
         {
-            int count         = configs.Count;
-            int phasesInRail  = -1;
+            int count = configs.Count;
+            int phasesInRail = -1;
 
             for (int i = 0; i < count; ++i)
             {
@@ -465,11 +462,11 @@ namespace Melmetix.Core
 
                 if (config.DDCConfigA.RailId == railId)
                 {
-                    config.DDCConfigA   = config.DDCConfigA.CloneWithReducedRailSize(2);
-                    config.DDCConfigB   = config.DDCConfigB.CloneWithReducedRailSize(2);
+                    config.DDCConfigA = config.DDCConfigA.CloneWithReducedRailSize(2);
+                    config.DDCConfigB = config.DDCConfigB.CloneWithReducedRailSize(2);
 
                     Correct2PhaseRail(config);
-                    phasesInRail   = config.DDCConfigA.PhasesInRail;
+                    phasesInRail = config.DDCConfigA.PhasesInRail;
                 }
             }
 
@@ -513,14 +510,14 @@ namespace Melmetix.Core
 
         private int findSmallestAddressOfRail(List<RailConverterConfiguration> configs, int railId)
         {
-            int  count = configs.Count;
-            int  index = -1;
-            byte min   = 255;
+            int count = configs.Count;
+            int index = -1;
+            byte min = 255;
 
             for (int i = 0; i < count; ++i)
             {
-                RailConverterConfiguration config  = configs[i];
-                byte                       address = config.SlaveAddress;
+                RailConverterConfiguration config = configs[i];
+                byte address = config.SlaveAddress;
 
                 if (config.DDCConfigA.RailId == railId && address < min)
                 {
@@ -539,13 +536,13 @@ namespace Melmetix.Core
 
         private void becomeMaster(List<RailConverterConfiguration> configs, int index, int phasesInRail, Option<int> railId)
         {
-            RailConverterConfiguration config        = configs[index];
-            int                        railIdWide = railId.getOrElse(config.DDCConfigA.RailId);
-            byte                       address       = config.SlaveAddress;
-            ConverterModelType         modelType     = config.ModelType;
-            DDCConfig                  ddcConfigA    = new DDCConfig(0, railIdWide, phasesInRail);
-            DDCConfig                  ddcConfigB    = new DDCConfig((phasesInRail + 1) / 2, railIdWide, phasesInRail);
-            UserGlobalConfig           newGlobal     = config.UserGlobalConfig.CloneExceptSyncIoControl(SyncIoControl.INTERNAL_CLOCK_AND_OUTPUT_INTERNAL_CLOCK);
+            RailConverterConfiguration config = configs[index];
+            int railIdWide = railId.getOrElse(config.DDCConfigA.RailId);
+            byte address = config.SlaveAddress;
+            ConverterModelType modelType = config.ModelType;
+            DDCConfig ddcConfigA = new DDCConfig(0, railIdWide, phasesInRail);
+            DDCConfig ddcConfigB = new DDCConfig((phasesInRail + 1) / 2, railIdWide, phasesInRail);
+            UserGlobalConfig newGlobal = config.UserGlobalConfig.CloneExceptSyncIoControl(SyncIoControl.INTERNAL_CLOCK_AND_OUTPUT_INTERNAL_CLOCK);
 
             configs[index] = new RailConverterConfiguration(address, modelType, ddcConfigA, ddcConfigB, newGlobal);
         }
@@ -557,9 +554,9 @@ namespace Melmetix.Core
         /// <param name="railMaster">rail to set</param>
         private void rearrangeSlaves(List<RailConverterConfiguration> configs, RailMaster railMaster)
         {
-            int    count   = configs.Count;
-            int    railId  = railMaster.Rail.Id;
-            int    nextId  = 1;
+            int count = configs.Count;
+            int railId = railMaster.Rail.Id;
+            int nextId = 1;
             for (int i = 0; i < count; ++i)
             {
                 RailConverterConfiguration converterConfig = configs[i];
@@ -573,13 +570,13 @@ namespace Melmetix.Core
 
         private void becomeSlave(List<RailConverterConfiguration> configs, int railId, int index, int phasesInRail, int phaseIdA)
         {
-            RailConverterConfiguration              config     = configs[index];
-            int                                     phaseIdB   = phaseIdA + (phasesInRail + 1) / 2;
-            byte                                    address    = config.SlaveAddress;
-            ConverterModelType          modelType  = config.ModelType;
-            DDCConfig                               ddcConfigA = new DDCConfig(phaseIdA, railId, phasesInRail);
-            DDCConfig                               ddcConfigB = new DDCConfig(phaseIdB, railId, phasesInRail);
-            UserGlobalConfig            newGlobal =  config.UserGlobalConfig.CloneExceptSyncIoControl(SyncIoControl.EXTERNAL_CLOCK);
+            RailConverterConfiguration config = configs[index];
+            int phaseIdB = phaseIdA + (phasesInRail + 1) / 2;
+            byte address = config.SlaveAddress;
+            ConverterModelType modelType = config.ModelType;
+            DDCConfig ddcConfigA = new DDCConfig(phaseIdA, railId, phasesInRail);
+            DDCConfig ddcConfigB = new DDCConfig(phaseIdB, railId, phasesInRail);
+            UserGlobalConfig newGlobal = config.UserGlobalConfig.CloneExceptSyncIoControl(SyncIoControl.EXTERNAL_CLOCK);
 
             configs[index] = new RailConverterConfiguration(address, modelType, ddcConfigA, ddcConfigB, newGlobal);
         }

@@ -29,8 +29,8 @@ namespace Melmetix.Core
         
         private List<Func<Option<object>>> CreateProcedure(PowerArchitectureConfiguration config, SettingsStore settingsStore, PMBusService pmbus, OnErrorAction onError, OnSuccessOrFailure onSuccessOrFailure)
         {
-            List<Func<Option<object>>>  procedure = new List<Func<Option<object>>>();
-            int                         count     = config.Count;
+            List<Func<Option<object>>> procedure = new List<Func<Option<object>>>();
+            int count = config.Count;
 
             for (int i = 0; i < count; ++i)
             {
@@ -42,20 +42,20 @@ namespace Melmetix.Core
 
         private List<Func<Option<object>>> ConfigureConverterProcedure(RailConverterConfiguration config, SettingsStore settingsStore, PMBusService pmbus, OnErrorAction onError)
         {
-            PMBusTarget          target            = PMBusTarget.create(config.SlaveAddress);
-            PMBusTarget          target0 = PMBusTarget.create(config.SlaveAddress, Page.PAGE_0);
-            PMBusTarget          target1 = PMBusTarget.create(config.SlaveAddress, Page.PAGE_1);
+            PMBusTarget target = PMBusTarget.create(config.SlaveAddress);
+            PMBusTarget target0 = PMBusTarget.create(config.SlaveAddress, Page.PAGE_0);
+            PMBusTarget target1 = PMBusTarget.create(config.SlaveAddress, Page.PAGE_1);
 
-            UserGlobalConfig     configWithBothVsen0 = UserGlobalConfigWithBothVsen0(config);
-            Func<int, DDCGroup>  getDDCGroup         = (int id) => new DDCGroup(true, id, true, id, false, 0);
-            DDCGroup             ddcGroupA = getDDCGroup(config.DDCConfigA.RailId);
-            DDCGroup             ddcGroupB = getDDCGroup(config.DDCConfigB.RailId);
+            UserGlobalConfig configWithBothVsen0 = UserGlobalConfigWithBothVsen0(config);
+            Func<int, DDCGroup> getDDCGroup = (int id) => new DDCGroup(true, id, true, id, false, 0);
+            DDCGroup ddcGroupA = getDDCGroup(config.DDCConfigA.RailId);
+            DDCGroup ddcGroupB = getDDCGroup(config.DDCConfigB.RailId);
 
             return new List<Func<Option<object>>>() {
                 () => pmbus.SelectPage(target, onError),
-                () => pmbus.write(target, onError, CommandWord.PRIVATE_PASSWORD         , "").upcast(),
+                () => pmbus.write(target, onError, CommandWord.PRIVATE_PASSWORD, "").upcast(),
                 () => pmbus.write(target, onError, CommandWord.RESTORE_FACTORY).upcast(),
-                () => pmbus.write(target, onError, CommandWord.PRIVATE_PASSWORD         , ""   ).upcast(),
+                () => pmbus.write(target, onError, CommandWord.PRIVATE_PASSWORD, "").upcast(),
                 () => settingsStore.WriteSetCommand(pmbus, target, onError).upcast(),
 
                 () => pmbus.SelectPage(target0, onError),
@@ -89,8 +89,8 @@ namespace Melmetix.Core
 
             for (int i = 0; i < count; ++i)
             {
-                RailConverterConfiguration  railConfig = config[i];
-                Option<DCDCConverterModel>  converter  = model.ConverterAtAddress(railConfig.SlaveAddress);
+                RailConverterConfiguration railConfig = config[i];
+                Option<DCDCConverterModel> converter = model.ConverterAtAddress(railConfig.SlaveAddress);
                 if (converter.isDefined())
                 {
                     RefreshConverterRail(railConfig, converter.get());
