@@ -15,7 +15,7 @@ namespace Melmetix
         {
             log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.config")));
             Application.EnableVisualStyles();
-            ProgramInitializer initializer = new ProgramInitilizerImpl();
+            ProgramInitializer initializer = new ProgramInitializerImpl();
             if (ConverterScanOps.startScan(initializer) == DialogResult.OK)
             {
                 Application.Run(new FormMain(initializer));

@@ -70,7 +70,6 @@ namespace Melmetix.Core
 
         private List<Func<Option<object>>> CreateEnableProcedure(EnableDelay delay, PMBusService pmbus, OnErrorAction onError)
         {
-            byte address = delay.Target.SlaveAddress;
             var target = delay.Target;
             var proceduralEnable = new List<Func<Option<object>>>()
             {

@@ -58,8 +58,6 @@ namespace Melmetix.Core
         {
 
             PMBusTarget target = PMBusTarget.create(slaveAddress);
-            PMBusTarget targetA = PMBusTarget.create(slaveAddress, Page.PAGE_0);
-            PMBusTarget targetB = PMBusTarget.create(slaveAddress, Page.PAGE_1);
             List<PollingStep> steps = new List<PollingStep>()
             {
                 new PollingStepImpl((model, pmbus, onError) =>
@@ -244,8 +242,8 @@ namespace Melmetix.Core
         {
             if (!status.isEmpty() && !status.Equals(oldStatus) && status.get() == FaultLevel.FAULT)
             {
-                FaultStatusExceptoin faultExecption = new FaultStatusExceptoin(target, command, details);
-                onError.Execute(faultExecption);
+                FaultStatusException faultException = new FaultStatusException(target, command, details);
+                onError.Execute(faultException);
             }
         }
 

@@ -23,7 +23,7 @@ namespace Melmetix.Core
 			
 			PMBusTarget target = PMBusTarget.create(model.Converter.SlaveAddress.get());
 			
-			 	pmbus.Execute(target, procedure, onError, onSuccessOrFailure);
+			pmbus.Execute(target, procedure, onError, onSuccessOrFailure);
 			
 			return model;
 		}

@@ -9,10 +9,10 @@ namespace Melmetix.Core
     {
         public const int DEFAULT_PRECISION = 2;
 
-        public static ValidationRule1 alwaysValid(ConverterSettingField field)
+        public static FieldValidationRule alwaysValid(ConverterSettingField field)
         {
             Func<double, Option<string>> f = (double value) => Option<string>.None();
-            return new ValidationRule1(field, f);
+            return new FieldValidationRule(field, f);
         }
 
         public static ValidationRule failedRule(ConverterSettingField field)
@@ -23,10 +23,10 @@ namespace Melmetix.Core
         public static ValidationRule failedRule(ConverterSettingField field, string error)
         {
             Func<double, Option<string>> f = (double value) => Option<string>.Some(error);
-            return new ValidationRule1(field, f);
+            return new FieldValidationRule(field, f);
         }
 
-        public static ValidationRule1 nonNegative(ConverterSettingField field)
+        public static FieldValidationRule nonNegative(ConverterSettingField field)
         {
             Func<double, Option<string>> f = (double value) =>
             {
@@ -35,10 +35,10 @@ namespace Melmetix.Core
                 else
                     return Option<string>.None();
             };
-            return new ValidationRule1(field, f);
+            return new FieldValidationRule(field, f);
         }
 
-        public static ValidationRule1 oneOf<T>(ConverterSettingField field, T[] acceptableValues,
+        public static FieldValidationRule oneOf<T>(ConverterSettingField field, T[] acceptableValues,
                                                Func<double, T, bool> equals, Func<T, string> formatter)
         {
             Func<double, Option<string>> f = (double value) => {
@@ -64,7 +64,7 @@ namespace Melmetix.Core
                 }
             };
 
-            return new ValidationRule1(field, f);
+            return new FieldValidationRule(field, f);
         }
 
         private static string precisionFormat(int formatSpecifierIndex, int precision)
@@ -72,7 +72,7 @@ namespace Melmetix.Core
             return "{" + formatSpecifierIndex + ":F" + precision + "}";
         }
 
-        public static ValidationRule1 closedRange(ConverterSettingField field, double lowerBound, double upperBound,
+        public static FieldValidationRule closedRange(ConverterSettingField field, double lowerBound, double upperBound,
                                                   int precision = DEFAULT_PRECISION)
         {
             Func<double, Option<string>> f = (double value) =>
@@ -87,7 +87,7 @@ namespace Melmetix.Core
                    return Option<string>.Some(string.Format(error, lowerBound, upperBound,  field.DisplayName));
                 }
             };
-            return new ValidationRule1(field, f);
+            return new FieldValidationRule(field, f);
         }
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace Melmetix.Core
                 if (x.isDefined())
                 {
                     Func<double, Option<string>> h = (double y) => f(x.get(), y);
-                    return new ValidationRule1(field2, h);
+                    return new FieldValidationRule(field2, h);
                 }
                 else
                     return failedRule(field1);

@@ -9,7 +9,7 @@ namespace Melmetix.Core
     /// </summary>
     public class ConverterSettingValidationRules
     {
-        Dictionary<string, ValidationRule1> fieldRules;
+        Dictionary<string, FieldValidationRule> fieldRules;
 
         Dictionary<string, ValidationRule> rules;
 
@@ -18,7 +18,7 @@ namespace Melmetix.Core
         /// </summary>
         public ConverterSettingValidationRules()
         {
-            fieldRules = new Dictionary<string, ValidationRule1>();
+            fieldRules = new Dictionary<string, FieldValidationRule>();
             rules = new Dictionary<string, ValidationRule>();
         }
 
@@ -27,7 +27,7 @@ namespace Melmetix.Core
         /// </summary>
         /// <param name="fieldRules">Some rules for field specific checking</param>
         /// <param name="rules">More general rules across different fields</param>
-        public ConverterSettingValidationRules(Dictionary<string, ValidationRule1> fieldRules,
+        public ConverterSettingValidationRules(Dictionary<string, FieldValidationRule> fieldRules,
                                                Dictionary<string, ValidationRule> rules)
         {
             this.fieldRules = fieldRules;
@@ -39,7 +39,7 @@ namespace Melmetix.Core
         /// </summary>
         /// <param name="field">the settings for a switched mode power supply</param>
         /// <returns>The validation rules for specific check</returns>
-        public ValidationRule1 FieldValidationRule(ConverterSettingField field)
+        public FieldValidationRule FieldValidationRule(ConverterSettingField field)
         {
             var fieldName = field.Name;
             return fieldRules.ContainsKey(fieldName) ? fieldRules[fieldName] : ConverterSettingValidation.alwaysValid(field);
@@ -56,9 +56,9 @@ namespace Melmetix.Core
         /// </summary>
         /// <param name="rule">the validation rule of the field</param>
         /// <param name="addToAll">Whether the rule is also added to the list of all rules</param>
-        public ConverterSettingValidationRules validateFieldBy(ValidationRule1 rule, bool addToAll = true)
+        public ConverterSettingValidationRules validateFieldBy(FieldValidationRule rule, bool addToAll = true)
         {
-            var newRules = new Dictionary<string, ValidationRule1>(fieldRules);
+            var newRules = new Dictionary<string, FieldValidationRule>(fieldRules);
             newRules[rule.Field.Name] = rule;
             var newSettingRuleSet = new ConverterSettingValidationRules(newRules, this.rules);
             if (addToAll)

@@ -54,15 +54,15 @@ namespace Melmetix.Core
         /// </summary>
         /// <param name="field">The field of switching frequency</param>
         /// <param name="supported">The supported switching frequencies</param>
-        public static ValidationRule1 validateSwitchingFrequency(ConverterSettingField field,
+        public static FieldValidationRule validateSwitchingFrequency(ConverterSettingField field,
                                                                  SwitchingFrequency[] supported)
         {
             return ConverterSettingValidation.oneOf(field, supported,
                                                         equalsSwitchingFrequency, switchingFrequencyFormatter);
         }
 
-        public readonly static ValidationRule1 outputTypeValidation =
-            new ValidationRule1(SupportedFields.TYPE,
+        public readonly static FieldValidationRule outputTypeValidation =
+            new FieldValidationRule(SupportedFields.TYPE,
                 value =>
                     equalsOutputType(value, OutputType.NONE) ?
                     Option<string>.Some("Cannot set settings for unconnected converter") :

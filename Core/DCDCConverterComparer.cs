@@ -76,8 +76,7 @@ namespace Melmetix.Core
       return converter.PhaseA.flatMap(p =>
       {
         Rail rail = p.Rail;
-        Option<int> rindex = findRail(rail);
-        return rindex;
+        return findRail(rail);
       });
     }
 

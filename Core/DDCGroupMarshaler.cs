@@ -9,8 +9,8 @@ namespace Melmetix.Core
 
     public static byte[] marshal(DDCGroup ddcGroup)
     {
-      byte length = (byte)4;
-      byte reservedByte = (byte)0;
+      byte length = 4;
+      byte reservedByte = 0;
       byte voutGroupId = marshalResponse(ddcGroup.EnableVoutCommandBroadcastResponse, ddcGroup.GroupIdVoutCommandBroadcastResponse);
       byte operationGroupId = marshalResponse(ddcGroup.EnableOperationBroadcastResponse, ddcGroup.GroupIdOperationBroadcastResponse);
       byte powerfailGroupId = marshalResponse(ddcGroup.EnablePowerFailResponse, ddcGroup.GroupIdPowerFailResponse);

@@ -6,7 +6,7 @@ namespace Melmetix.Core
 {
     public class DefaultConverterSettingValidationRules
     {
-        private static readonly ValidationRule alwaysFailed = new ValidationRule1(SupportedFields.TYPE, new Func<double, Option<string>>(value => Op.Some("No converter settings are allowed to be changed")));
+        private static readonly ValidationRule alwaysFailed = new FieldValidationRule(SupportedFields.TYPE, new Func<double, Option<string>>(value => Op.Some("No converter settings are allowed to be changed")));
 
         public static ConverterSettingValidationRules GetValidationRules() {
             return new ConverterSettingValidationRules().validateBy(alwaysFailed);

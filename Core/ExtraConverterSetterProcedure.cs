@@ -57,8 +57,6 @@ namespace Melmetix.Core
             PMBusTarget target, PMBusService pmbus, OnErrorAction onError)
         {
 
-            const double epsilon = 10e-2;
-            EqualsDouble.equalsCheck(epsilon);
             return new List<Func<Option<object>>>
             {
                 () => pmbus.SelectPage(target, onError),

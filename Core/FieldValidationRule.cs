@@ -29,18 +29,18 @@ namespace Melmetix.Core
 		}
 	}
 
-	public class ValidationRule1 : ValidationRule
+	public class FieldValidationRule : ValidationRule
 	{
 		private ConverterSettingField field;
 		private ValidationFormula formula;
 
-		public ValidationRule1(ConverterSettingField field, Func<double, Option<string>> formula)
+		public FieldValidationRule(ConverterSettingField field, Func<double, Option<string>> formula)
 		{
 			this.field = field;
 			this.formula = new ValidationFormula(value => !value.isEmpty() ? formula(value.get()) : Op.Some(string.Format("Please enter a value for {0}", field.DisplayName)));
 		}
 
-		private ValidationRule1(ConverterSettingField field, Func<Option<double>, Option<string>> formula)
+		private FieldValidationRule(ConverterSettingField field, Func<Option<double>, Option<string>> formula)
 		{
 			this.field = field;
 			this.formula = new ValidationFormula(formula);
@@ -82,9 +82,9 @@ namespace Melmetix.Core
 			get { return formula; }
 		}
 
-		public static ValidationRule1 optional(ConverterSettingField field, Func<Option<double>, Option<string>> rule)
+		public static FieldValidationRule optional(ConverterSettingField field, Func<Option<double>, Option<string>> rule)
 		{
-			return new ValidationRule1(field, rule);
+			return new FieldValidationRule(field, rule);
 		}
 	}
 }

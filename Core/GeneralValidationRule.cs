@@ -37,8 +37,7 @@ namespace Melmetix.Core
 			{
 				ValidationRule emptyRule = formula(Op.None<double>());
 				string emptyRuleNames = emptyRule.ConcatenatedFieldNames;
-				var result = field.Name + ", " + emptyRuleNames;
-				return result;
+				return field.Name + ", " + emptyRuleNames;
 			}
 		}
 	}

@@ -106,8 +106,8 @@ namespace Melmetix.Core
                     double F3 = t.Item4;
                     {
                         double i = r.Interpolation.interpolate(vin, F0, F1, F2, F3);
-                        double iin_estimate = i * coefficients.IinFactor;
-                        return Op.Some(iin_estimate);
+                        double iinEstimate = i * coefficients.IinFactor;
+                        return Op.Some(iinEstimate);
                     }
                 }
             }

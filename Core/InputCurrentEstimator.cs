@@ -5,6 +5,6 @@ namespace Melmetix.Core
 {
 	public interface InputCurrentEstimator
 	{
-		Option<double> estimate(DCDCConverter conveter);
+		Option<double> estimate(DCDCConverter converter);
 	}
 }

@@ -31,8 +31,7 @@ namespace Melmetix.Core
                 if (hasVin && hasIoutA && hasOvA && isMaster)
                 {
                     double iout = converter.OutputA.Current.get() + converter.OutputB.Current.getOrElse(0);
-                    Option<double> result = support.IinEstimate(converter.Input.Voltage.get(), converter.SettingOVA.get(), ovB, iout, coefficients, ranges);
-                    return result;
+                    return support.IinEstimate(converter.Input.Voltage.get(), converter.SettingOVA.get(), ovB, iout, coefficients, ranges);
                 }
 
                 Option<byte> slaveAddress = converter.SlaveAddress;

@@ -19,8 +19,8 @@ namespace Melmetix.Core
         private const double MIN_OCP = 0.0;
         private const double MAX_OCP = 35.0;
 
-        public static readonly ValidationRule1 ovbValidation = ConverterSettingValidation.closedRange(SupportedFields.OVB, 0.6, 5.2, 2);
-        public static readonly ValidationRule1 ocpBValidation = ConverterSettingValidation.closedRange(SupportedFields.FAULT_LEVEL_OCPB, 0.0, 35.0, 2);
+        public static readonly FieldValidationRule ovbValidation = ConverterSettingValidation.closedRange(SupportedFields.OVB, 0.6, 5.2, 2);
+        public static readonly FieldValidationRule ocpBValidation = ConverterSettingValidation.closedRange(SupportedFields.FAULT_LEVEL_OCPB, 0.0, 35.0, 2);
 
         public static SupportedSwitchingFrequencies SUPPORTED_FREQUENCIES = new SupportedSwitchingFrequencies(new[] { 571.0, 593.0, 615.0, 640.0, 667.0, 696.0, 727.0, 762.0, 800.0 });
 

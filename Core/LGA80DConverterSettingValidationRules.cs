@@ -28,7 +28,7 @@ namespace Melmetix.Core
         private const double MIN_VOUT_DROOP = 0.0;
         private const double MAX_VOUT_DROOP = 40.0;
 
-        public static readonly ValidationRule1 ovbValidation = ConverterSettingValidation.closedRange(SupportedFields.OVB, 0.6, 5.2, 2);
+        public static readonly FieldValidationRule ovbValidation = ConverterSettingValidation.closedRange(SupportedFields.OVB, 0.6, 5.2, 2);
 
         public static readonly Func<double, double> ocpUpperBound = value => (value <= 1.8 ? 45.0 : 35.0);
         public static readonly Func<double, string> ocpUpperBoundHint = value => (value <= 1.8 ? String.Format("output voltage <= {0:F2}", 1.8) : String.Format("output voltage > {0:F2}", 1.8));

@@ -186,7 +186,7 @@ namespace Melmetix.Core
 
             executor.Execute(() =>
             {
-                for (int converterIndex = 0; converterIndex < 4; converterIndex++)
+                for (int converterIndex = 0; converterIndex < PowerArchitecture.MAX_DCDC_CONVERTERS; converterIndex++)
                 {
                     DCDCConverterModel converter = model.ConverterAtIndex(converterIndex);
                     if (!converter.Converter.Connected)
@@ -194,7 +194,7 @@ namespace Melmetix.Core
                         break;
                     }
 
-                    byte address = converter.Converter.SlaveAddress.getOrElse((byte)0xFF);
+                    byte address = converter.Converter.SlaveAddress.getOrElse(0xFF);
 
                     logger.DebugFormat("Going to set On/Off config at {0:X2}({1}) to PIN only ({2})", address, converterIndex, byPinOnly);
 
@@ -297,11 +297,11 @@ namespace Melmetix.Core
             }
             else
             {
-                ResutoreMultiRailMaster(master, commander, onFailure);
+                RestoreMultiRailMaster(master, commander, onFailure);
             }
         }
 
-        private void ResutoreMultiRailMaster(DCDCConverterModel master, SimpleConverterCommander commander, Action<Option<ErrorItem>> onFailure)
+        private void RestoreMultiRailMaster(DCDCConverterModel master, SimpleConverterCommander commander, Action<Option<ErrorItem>> onFailure)
         {
             foreach(DCDCConverterModel converter in master.RailConverters)
             {
@@ -367,8 +367,6 @@ namespace Melmetix.Core
             executor.Execute(() =>
             {
                 PowerArchitectureConfigurer configurer = new PowerArchitectureConfigurerImpl(settingsStore);
-
-                Option<ConverterModelType> detectedModleType = model.DCDCConverter0.Converter.ModelType;
 
                 OnSuccessOrFailure completionHandler = CompleteChangePowerArchitectureHandler(onFailure, configurer, config);
                 

@@ -141,7 +141,7 @@ namespace Melmetix.Core
 
         private void RecordConverters(PowerConversionModel model)
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < PowerArchitecture.MAX_DCDC_CONVERTERS; i++)
             {
                 if (model.ConverterAtIndex(i).Converter.Connected)
                 {

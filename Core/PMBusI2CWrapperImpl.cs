@@ -31,10 +31,10 @@ namespace Melmetix.Core
         [DllImport(DllPath, CharSet = CharSet.Auto, EntryPoint = "MPUI2CRead")]
         private static extern byte HID_I2CRead(byte address, UInt16 byte_count, byte[] bytes, UInt16 send_stop);
 
-        [DllImport("73-769-001_ail_HID_std.dll", CharSet = CharSet.Auto, EntryPoint = "MPUI2CWriteArray")]
+        [DllImport(DllPath, CharSet = CharSet.Auto, EntryPoint = "MPUI2CWriteArray")]
         private static extern byte HID_I2CWriteArray(byte address, byte sub_address, UInt16 byte_count, byte[] bytes);
 
-        [DllImport("73-769-001_ail_HID_std.dll", CharSet = CharSet.Auto, EntryPoint = "MPUI2CReadArray")]
+        [DllImport(DllPath, CharSet = CharSet.Auto, EntryPoint = "MPUI2CReadArray")]
         private static extern byte HID_I2CReadArray(byte address, byte sub_address, UInt16 byte_count, byte[] bytes);
 
         public static UInt64 MPUSBGetDLLVersion()
@@ -183,7 +183,7 @@ namespace Melmetix.Core
 
         public byte[] Read(byte slaveAddress, byte command, ushort length)
         {
-            byte[] data = new byte[(int)length];
+            byte[] data = new byte[length];
             performReadWrite("Failed to read array: ", () =>
                 PMBusI2CDll.MPUI2CReadArray(
                     leftShift(slaveAddress), command, length, data)

@@ -13,14 +13,14 @@ namespace Melmetix.Core
         private const int STEP_COMPLETED_INDEX = 0;
         private const int ROUND_COMPLETED_INDEX = 1;
 
-        private int poll_timeMs;
+        private int pollTimeMs;
         private Task task;
         private CancellationTokenSource cancellationTokenSource;
         private AutoResetEvent[] waitHandles;
 
-        public PollingThread(int poll_timeMs)
+        public PollingThread(int pollTimeMs)
         {
-            this.poll_timeMs = poll_timeMs;
+            this.pollTimeMs = pollTimeMs;
             this.task = new TaskFactory().StartNew(() => { });
 
             this.waitHandles = new AutoResetEvent[2] { new AutoResetEvent(false), new AutoResetEvent(false) };
@@ -49,11 +49,11 @@ namespace Melmetix.Core
                     if (waitHandleIndex == ROUND_COMPLETED_INDEX)
                     {
                         // Round completed
-                        logger.DebugFormat("Taking a break of {0}ms between pollings", poll_timeMs);
+                        logger.DebugFormat("Taking a break of {0}ms between pollings", pollTimeMs);
                         waitHandles[ROUND_COMPLETED_INDEX].Reset();
                         roundCompletedAction();
 
-                        Thread.Sleep(poll_timeMs);
+                        Thread.Sleep(pollTimeMs);
                     }
                     else
                     {

@@ -141,7 +141,7 @@ namespace Melmetix.Core
         private void refreshProcedures(PowerConversionModel model, PowerArchitectureDetector detector)
         {
             int detectedCount = 0;
-            for (int iConverter = 0; iConverter < 4; iConverter++)
+            for (int iConverter = 0; iConverter < PowerArchitecture.MAX_DCDC_CONVERTERS; iConverter++)
             {
                 if (!model.ConverterAtIndex(iConverter).Converter.Connected)
                 {
@@ -158,7 +158,7 @@ namespace Melmetix.Core
         private List<PollingProcedurePackage> initProcedures(PowerConversionModel model, PowerArchitectureDetector detector)
         {
             List<PollingProcedurePackage> newProcedures = new List<PollingProcedurePackage>();
-            for (int iConverter = 0; iConverter < 4; iConverter++)
+            for (int iConverter = 0; iConverter < PowerArchitecture.MAX_DCDC_CONVERTERS; iConverter++)
             {
                 if (!model.ConverterAtIndex(iConverter).Converter.Connected)
                 {

@@ -44,7 +44,7 @@ namespace Melmetix.Core
         private static PowerConversionPollingState Create(PowerConversionModel model, Func<int, Tuple<PollingProcedure, bool>> procedures)
         {
             PowerConversionPollingStateFactory factory = new PowerConversionPollingStateFactory();
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < PowerArchitecture.MAX_DCDC_CONVERTERS; i++)
             {
                 if (!model.ConverterAtIndex(i).Converter.Connected)
                 {

@@ -29,7 +29,7 @@ namespace Melmetix.Tests
         public void ScanFindsEachSupportedConverterThenInitializesThem()
         {
             DeviceFile.Use(DeviceFile.Device("20", "20").Concat(DeviceFile.Device("21", "42")).ToArray());
-            var initializer = new ProgramInitilizerImpl();
+            var initializer = new ProgramInitializerImpl();
             initializer.onCreate();
             initializer.onStartConverterScan(Handler());
             Assert.True(done.WaitOne(60000));
@@ -48,7 +48,7 @@ namespace Melmetix.Tests
         public void ScanWithNoConverterReportsIt()
         {
             DeviceFile.Use("# no converter");
-            var initializer = new ProgramInitilizerImpl();
+            var initializer = new ProgramInitializerImpl();
             initializer.onCreate();
             initializer.onStartConverterScan(Handler());
             Assert.True(done.WaitOne(60000));
@@ -59,7 +59,7 @@ namespace Melmetix.Tests
         public void StartOpensTheMainWindowWhichRefreshesUntilItIsClosed()
         {
             DeviceFile.Use(DeviceFile.Shipped);
-            var initializer = new ProgramInitilizerImpl();
+            var initializer = new ProgramInitializerImpl();
             Assert.Equal(DialogResult.OK, ConverterScanOps.startScan(initializer));
             var main = new FormMain(initializer);
             main.Show();
@@ -73,7 +73,7 @@ namespace Melmetix.Tests
             Assert.Contains("93.00", total.Text);
 
             main.Close();
-            var polling = (Option<PollingThread>)typeof(ProgramInitilizerImpl)
+            var polling = (Option<PollingThread>)typeof(ProgramInitializerImpl)
                 .GetField("pollingThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(initializer);
             Session.Until(() => polling.get().isStopped());
             Assert.True(polling.get().isStopped());

@@ -48,8 +48,7 @@ namespace Melmetix.Core.Entity
             {
                 configList.Add(config[index].Clone());
             }
-            PowerArchitectureConfiguration newConfig = new PowerArchitectureConfiguration(configList);
-            return newConfig;
+            return new PowerArchitectureConfiguration(configList);
         }
         
         public RailConverterConfiguration this[int index]

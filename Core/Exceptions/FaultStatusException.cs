@@ -5,7 +5,7 @@ namespace Melmetix.Core.Exceptions
     /// <summary>
     /// Thrown when a converter is in Fault Status.
     /// </summary>
-    public class FaultStatusExceptoin : ConverterException
+    public class FaultStatusException : ConverterException
     {
         private string details;
 
@@ -15,7 +15,7 @@ namespace Melmetix.Core.Exceptions
         /// <param name="target">PMBus target of converter whom triggered the exception</param>
         /// <param name="command">Last PMBus command send to the target</param>
         /// <param name="details">More details about the fault</param>
-        public FaultStatusExceptoin(Entity.PMBusTarget target, CommandWord command, string details)
+        public FaultStatusException(Entity.PMBusTarget target, CommandWord command, string details)
             : base(Entity.ErrorType.FAULT, target, command)
         {
             this.details = details;

@@ -313,7 +313,7 @@ namespace Melmetix.Core.Model
             List<DCDCConverterModel> list = new List<DCDCConverterModel>();
             foreach (DCDCConverterModel c in converters)
             {
-                if (c == this || belongstoRail(c, railPhase))
+                if (c == this || belongsToRail(c, railPhase))
                 {
                     list.Add(c);
                 }
@@ -321,7 +321,7 @@ namespace Melmetix.Core.Model
             return list;
         }
 
-        private bool belongstoRail(DCDCConverterModel c, Option<RailPhase> railPhase)
+        private bool belongsToRail(DCDCConverterModel c, Option<RailPhase> railPhase)
         {
             Option<RailPhase> phase = c.RailPhase;
             Option<bool> rv = phase.flatMap(x=>   // x is from c.RailPhase

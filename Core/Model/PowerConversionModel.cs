@@ -129,7 +129,7 @@ namespace Melmetix.Core.Model
             get
             {
                 int index = 0;
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < PowerArchitecture.MAX_DCDC_CONVERTERS; i++)
                 {
                     if (ConverterAtIndex(i).Expanded)
                     {

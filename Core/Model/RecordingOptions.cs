@@ -11,7 +11,7 @@ namespace Melmetix.Core.Model
         private int numberOfPollingsBetweenRecord;
 
         public RecordingOptions(DateTime startTime, int durationInMinutes, int numberOfPollingsBetweenRecord)
-            : this(startTime, startTime.AddMinutes((double)durationInMinutes), numberOfPollingsBetweenRecord)
+            : this(startTime, startTime.AddMinutes(durationInMinutes), numberOfPollingsBetweenRecord)
         {
             
         }

@@ -18,8 +18,8 @@ namespace Melmetix.Core.Model
         private State state;
         private Option<DateTime> time;
 
-        private static readonly string FORMAT_STARTING_TIMNE = "Starting {0:HH:mm}";
-        private static readonly string FORMAT_STOPPING_TIMNE = "Stopping {0:HH:mm}";
+        private static readonly string FORMAT_STARTING_TIME = "Starting {0:HH:mm}";
+        private static readonly string FORMAT_STOPPING_TIME = "Stopping {0:HH:mm}";
         private static readonly string STOPPED_STATUS_STRING = "Stopped";
         private static readonly string FAILED_STATUS_STRING = "Failed";
 
@@ -99,11 +99,11 @@ namespace Melmetix.Core.Model
                 }
                 else if (state == State.WAITING_TO_START)
                 {
-                    return Option<string>.Some(string.Format(FORMAT_STARTING_TIMNE, time.get()));
+                    return Option<string>.Some(string.Format(FORMAT_STARTING_TIME, time.get()));
                 }
                 else if (state == State.RECORDING)
                 {
-                    return Option<string>.Some(string.Format(FORMAT_STOPPING_TIMNE, time.get()));
+                    return Option<string>.Some(string.Format(FORMAT_STOPPING_TIME, time.get()));
                 }
                 else //state == State.STOPPED
                 {

@@ -11,9 +11,9 @@ namespace Melmetix.Core.UI
     /// <summary>
     /// The default implementation of initializer for the main program
     /// </summary>
-    public class ProgramInitilizerImpl : ProgramInitializer
+    public class ProgramInitializerImpl : ProgramInitializer
     {
-        private int poll_timeMs;
+        private int pollTimeMs;
         private MainController controller;
         private Option<PollingThread> pollingThread;
         protected SystemConfiguration config;
@@ -26,7 +26,7 @@ namespace Melmetix.Core.UI
         {
             pollingThread = Option<PollingThread>.None();            
             config = new SystemConfiguration();
-            poll_timeMs = config.PollTime;
+            pollTimeMs = config.PollTime;
             uiInitializer = new UIInitializerImpl();
             controller = createController();
         }
@@ -62,17 +62,17 @@ namespace Melmetix.Core.UI
         /// <param name="handler">The converter initialization handler functions</param>
         public void onInitializeConverters(ConverterInitializationHandler handler) 
         {
-            Action onComleteInitilization = () =>
+            Action onCompleteInitialization = () =>
                 {
-                    pollingThread = Option<PollingThread>.Some(createPollingThred(controller));
+                    pollingThread = Option<PollingThread>.Some(createPollingThread(controller));
                     handler.OnCompletedHandler();
                 };
-            controller.PollFull(handler.OnConverterPolledHandler, onComleteInitilization);
+            controller.PollFull(handler.OnConverterPolledHandler, onCompleteInitialization);
         }
 
-        private PollingThread createPollingThred(MainController controller) 
+        private PollingThread createPollingThread(MainController controller) 
         {
-            PollingThread thread = new PollingThread(poll_timeMs);
+            PollingThread thread = new PollingThread(pollTimeMs);
             thread.start(
                 (AutoResetEvent pollingStepCompleted, AutoResetEvent pollingRoundCompleted) => 
                 {
@@ -99,8 +99,7 @@ namespace Melmetix.Core.UI
         private static string keep3VersionDigits(string version)
         {
             var versionNumbers = version.Split('.');
-            var cut = string.Join(".", versionNumbers.Take(3));
-            return cut;
+            return string.Join(".", versionNumbers.Take(3));
         }
 
         /// <summary>

@@ -104,7 +104,7 @@ namespace Melmetix.Core.Util
 		}
 
 
-        #region Object.Equals, GetHahscode, ToString
+        #region Object.Equals, GetHashCode, ToString
 
         public override bool Equals(object obj)
 		{
