@@ -87,9 +87,9 @@ namespace Melmetix.Core.UI
         {
             try
             {
-                string first = removeHeading0x(monitorSlaveAddress.Text);
-                byte second = Convert.ToByte(first, 16);
-                return Option<byte>.Some(second);
+                string hex = removeHeading0x(s);
+                byte address = Convert.ToByte(hex, 16);
+                return Option<byte>.Some(address);
             }
             catch (Exception)
             {

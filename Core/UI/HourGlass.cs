@@ -41,7 +41,6 @@ namespace Melmetix.Core.UI
 				
                 if (frm != null)
                 {
-					IntPtr hWnd = frm.Handle;
 					SendMessage(frm.Handle,0x0020,frm.Handle,(IntPtr)1);
                 }
             }
