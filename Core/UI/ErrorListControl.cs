@@ -80,9 +80,9 @@ namespace Melmetix.Core.UI
 		/// Receive one single ErrorItem to update the Error List
 		public void update(Object value){
 			if (value is ErrorItem)
-				updateByErrorItem((value as ErrorItem));
+				updateByErrorItem(value as ErrorItem);
 			else if (value is PowerConversionModel)
-				updateByPowerConversionModel((value as PowerConversionModel));
+				updateByPowerConversionModel(value as PowerConversionModel);
 
 			onAfterUpdate(this, value);
 		}

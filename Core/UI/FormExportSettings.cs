@@ -42,8 +42,7 @@ namespace Melmetix.Core.UI{
 		}
 
 		void InitializeConverters(PowerConversionModel model){
-			const int MAX_NUMBER_OF_CONVERTER = 4; //Design choice
-			for (int i = 0; i < MAX_NUMBER_OF_CONVERTER; ++i){
+			for (int i = 0; i < PowerArchitecture.MAX_DCDC_CONVERTERS; ++i){
 				DCDCConverterModel converter = model.ConverterAtIndex(i);
 				string address = slaveAddress2String(converter.Converter.SlaveAddress);
 				if (!address.Equals("")) 
