@@ -60,7 +60,6 @@ namespace Melmetix.Core.UI
 
         public void update(Object value)
         {
-            this.Extract<DCDCConverterModel>(value);
             DCDCConverterModel model = this.Extract<DCDCConverterModel>(value).get();
 
             DCDCConverter converter = model.Converter;
