@@ -62,7 +62,7 @@ namespace Melmetix.Tests
             Assert.Equal("12.00 V", TextOf(control, "inputInfo", "monitorVoltage"));
             Assert.Equal("30.00 W", TextOf(control, "inputInfo", "monitorPower"));
             Assert.Equal("3.30 V", TextOf(control, "converter", "loadInfoB", "monitorVoltage"));
-            Assert.Equal("18.60 W", TextOf(control, "monitorOuputPower"));
+            Assert.Equal("18.60 W", TextOf(control, "monitorOutputPower"));
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace Melmetix.Core.UI
                         (prefixedItems = prefixedItems ?? new MonitorItemList()
                             .Append(faultStatus.MonitorItems)
                             .Append(converter.MonitorItems)
-                            .Append(monitorOuputPower)
+                            .Append(monitorOutputPower)
                             .PrefixedItemNamesWith(monitorItemName))
                             .Append(this);
 
@@ -36,9 +36,8 @@ namespace Melmetix.Core.UI
             this.onAfterUpdate = onAfterUpdate;
         }
 
-        public  void update(object value)
+        public void update(object value)
         {
-            MonitorItemBase.Extract<DCDCConverterModel>(this, value);
 
             DCDCConverterModel converterModel = MonitorItemBase.Extract<DCDCConverterModel>(this, value).get(); //Assuming this is not null
             groupConverterDetails.Text = $"Part Number: {converterModel.Converter.PartNumber.getOrElse("")}";
@@ -60,14 +59,14 @@ namespace Melmetix.Core.UI
 
         private System.Windows.Forms.GroupBox groupConverterDetails;
         private ExpandedConverterControl converter;
-        private Melmetix.MonitorControlLibrary.MonitorValueControl monitorOuputPower;
+        private Melmetix.MonitorControlLibrary.MonitorValueControl monitorOutputPower;
         private FaultStatusControl faultStatus;
 
         private void InitializeComponent()
         {
             this.groupConverterDetails = new System.Windows.Forms.GroupBox();
             this.faultStatus = new FaultStatusControl();
-            this.monitorOuputPower = new Melmetix.MonitorControlLibrary.MonitorValueControl();
+            this.monitorOutputPower = new Melmetix.MonitorControlLibrary.MonitorValueControl();
             this.converter = new ExpandedConverterControl();
             this.groupConverterDetails.SuspendLayout();
             this.SuspendLayout();
@@ -75,7 +74,7 @@ namespace Melmetix.Core.UI
             // groupConverterDetails
             // 
             this.groupConverterDetails.Controls.Add(this.faultStatus);
-            this.groupConverterDetails.Controls.Add(this.monitorOuputPower);
+            this.groupConverterDetails.Controls.Add(this.monitorOutputPower);
             this.groupConverterDetails.Controls.Add(this.converter);
             this.groupConverterDetails.Location = new System.Drawing.Point(10, 10);
             this.groupConverterDetails.Name = "groupConverterDetails";
@@ -92,16 +91,16 @@ namespace Melmetix.Core.UI
             this.faultStatus.Size = new System.Drawing.Size(470, 122);
             this.faultStatus.TabIndex = 2;
             // 
-            // monitorOuputPower
+            // monitorOutputPower
             // 
-            this.monitorOuputPower.FormatString = "{0:F2} W";
-            this.monitorOuputPower.Location = new System.Drawing.Point(488, 119);
-            this.monitorOuputPower.MonitorItemName = "OutputPower";
-            this.monitorOuputPower.Name = "monitorOuputPower";
-            this.monitorOuputPower.ReadOnly = true;
-            this.monitorOuputPower.Size = new System.Drawing.Size(78, 22);
-            this.monitorOuputPower.TabIndex = 1;
-            this.monitorOuputPower.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.monitorOutputPower.FormatString = "{0:F2} W";
+            this.monitorOutputPower.Location = new System.Drawing.Point(488, 119);
+            this.monitorOutputPower.MonitorItemName = "OutputPower";
+            this.monitorOutputPower.Name = "monitorOutputPower";
+            this.monitorOutputPower.ReadOnly = true;
+            this.monitorOutputPower.Size = new System.Drawing.Size(78, 22);
+            this.monitorOutputPower.TabIndex = 1;
+            this.monitorOutputPower.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             // 
             // converter
             // 
