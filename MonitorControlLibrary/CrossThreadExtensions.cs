@@ -9,7 +9,7 @@ namespace Melmetix.MonitorControlLibrary
         {
             if (target.InvokeRequired)
             {
-                target.Invoke(action as Delegate);
+                target.Invoke(action);
             }
             else
             {
@@ -21,7 +21,7 @@ namespace Melmetix.MonitorControlLibrary
         {
             if (target.InvokeRequired)
             {
-                target.Invoke(action as Delegate, parameter);
+                target.Invoke(action, parameter);
             }
             else
             {
@@ -33,7 +33,7 @@ namespace Melmetix.MonitorControlLibrary
         {
             if (target.InvokeRequired)
             {
-                target.Invoke(action as Delegate, p1, p2);
+                target.Invoke(action, p1, p2);
             }
             else
             {

@@ -33,7 +33,7 @@ namespace Melmetix.MonitorControlLibrary
     private static bool isOptionType(Object value)
     {
       Type valueType = value.GetType();
-      if ((!valueType.IsGenericType))
+      if (!valueType.IsGenericType)
         return false;
       else
         return valueType.GetGenericTypeDefinition()

@@ -56,11 +56,11 @@ namespace Melmetix.MonitorControlLibrary
     private static string tryFormat<T>(
       MonitorValue item, Object value)
     {
-      Func<T, string> tryFormat = speed =>
+      Func<T, string> tryFormat = itemValue =>
         {
           try
           {
-            return String.Format(item.FormatString, speed);
+            return String.Format(item.FormatString, itemValue);
           }
           catch (FormatException)
           {
