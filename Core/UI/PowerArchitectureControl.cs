@@ -18,7 +18,7 @@ namespace Melmetix.Core.UI
         private Action<MonitorItem, object> onAfterUpdate = (item, value) => { };
         private Action<EnableDelayList> onEnable = (delays) => { };
         private Action<EnableDelayList> onDisable = (delays) => { };
-        private Action<bool> onChangeOnOffConfig = (@byPinOnly) => { };
+        private Action<bool> onChangeOnOffConfig = (byPinOnly) => { };
         private Option<bool> onOffByPinOnly = Option<bool>.None();
 
         public PowerArchitectureControl()
@@ -83,12 +83,11 @@ namespace Melmetix.Core.UI
 		{
 			get
 			{
-                var cgroup = new MonitorItemList(dcdcConverter0, dcdcConverter1, dcdcConverter2, dcdcConverter3, monitorTotalOPPower, monitorTotalIPPower, monitorNetworkEfficiency, this)
+                return new MonitorItemList(dcdcConverter0, dcdcConverter1, dcdcConverter2, dcdcConverter3, monitorTotalOPPower, monitorTotalIPPower, monitorNetworkEfficiency, this)
 					.Append(dcdcConverter0.MonitorItems)
 					.Append(dcdcConverter1.MonitorItems)
 					.Append(dcdcConverter2.MonitorItems)
 					.Append(dcdcConverter3.MonitorItems);
-				return cgroup;
 			}
 		}
 
