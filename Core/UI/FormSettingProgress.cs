@@ -19,21 +19,21 @@ namespace Melmetix.Core.UI
 
         public void ShowError(ErrorItem error, string messagePrefix)
         {
-            String errorMessagePrefix = "{0} completed with failure";
+            String errorMessageFormat = "{0} completed with failure";
             this.PerformSafely(() =>
             {
                 labelError.Text = error.Details;
-                labelProgress.Text = String.Format(errorMessagePrefix, messagePrefix);
+                labelProgress.Text = String.Format(errorMessageFormat, messagePrefix);
                 buttonClose.Enabled = true;
             });
         }
 
         public void ShowCompleted(string messagePrefix)
         {
-            String completeMessagePrefix = "{0} completed";
+            String completeMessageFormat = "{0} completed";
             this.PerformSafely(() =>
             {
-                labelProgress.Text = String.Format(completeMessagePrefix, messagePrefix);
+                labelProgress.Text = String.Format(completeMessageFormat, messagePrefix);
                 buttonClose.Enabled = true;
             });
         }

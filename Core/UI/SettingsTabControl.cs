@@ -151,7 +151,7 @@ namespace Melmetix.Core.UI
                 bool isRunning = status.isDefined() && status.get() == PowerConversionStatus.Enabled;
                 this.powerArchitectureConfiguration = model.ArchitectureConfig;
                 var architectureDefined = this.powerArchitectureConfiguration.isDefined();
-                enableButtonConfigureArchitecture(!isRunning || !isOnline ? false : architectureDefined);
+                enableButtonConfigureArchitecture(isRunning && isOnline && architectureDefined);
                 if (HourGlass.Enabled)
                 {
                     HourGlass.Enabled = false;
