@@ -37,12 +37,11 @@ namespace Melmetix.Core.UI {
 
         public MonitorItemList MonitorItems {
             get {
-				MonitorItemList result = new MonitorItemList(dcdcConverter0, dcdcConverter1, dcdcConverter2, dcdcConverter3, this);
-				result = result.Append(dcdcConverter0.MonitorItems)
+				return new MonitorItemList(dcdcConverter0, dcdcConverter1, dcdcConverter2, dcdcConverter3, this)
+						  .Append(dcdcConverter0.MonitorItems)
 						  .Append(dcdcConverter1.MonitorItems)
 						  .Append(dcdcConverter2.MonitorItems)
 						  .Append(dcdcConverter3.MonitorItems);
-				return result;
             }
         }
 
