@@ -45,7 +45,6 @@ namespace Melmetix.Util
             byte[] newArray = new byte[array.Length + 1];
             array.CopyTo(newArray, 1);
             newArray[0] = b;
-            array = newArray;
             return newArray;
         }
 

@@ -7,14 +7,13 @@ namespace Melmetix.Util
     {
         public static bool byteIsValid(string s, int min, int max)
         {
-            byte value = 0;
-            return (byte.TryParse(s, out value) && (value >= min && value <= max));
+            return (byte.TryParse(s, out byte value) && (value >= min && value <= max));
         }
 
         public static Option<byte> toOptionByte(string s)
         {
-            Option<string> s1 = OptionFactory.fromString(s);
-            return s1.flatMap(x => byte.TryParse(x, out byte value) ? Op.Some(value) : Op.None<byte>());
+            Option<string> text = OptionFactory.fromString(s);
+            return text.flatMap(x => byte.TryParse(x, out byte value) ? Op.Some(value) : Op.None<byte>());
         }
 
         public static Option<byte> toOptionHexByte(string s) {
@@ -59,26 +58,24 @@ namespace Melmetix.Util
 
         public static bool intIsValid(string s, int min, int max)
         {
-            int value = 0;
-            return (int.TryParse(s, out value) && (value >= min && value <= max));
+            return (int.TryParse(s, out int value) && (value >= min && value <= max));
         }
 
         public static Option<int> toOptionInt(string s)
         {
-            Option<string> s1 = OptionFactory.fromString(s);
-            return s1.flatMap(x => int.TryParse(x, out int value) ? Op.Some(value) : Op.None<int>());
+            Option<string> text = OptionFactory.fromString(s);
+            return text.flatMap(x => int.TryParse(x, out int value) ? Op.Some(value) : Op.None<int>());
         }
 
         public static bool doubleIsValid(string s, double min, double max)
         {
-            double value = 0;
-            return (double.TryParse(s, out value) && (value >= min && value <= max));
+            return (double.TryParse(s, out double value) && (value >= min && value <= max));
         }
 
         public static Option<double> toOptionDouble(string s)
         {
-            Option<string> s1 = OptionFactory.fromString(s);
-            return s1.flatMap(x => double.TryParse(x, out double value) ? Op.Some(value) : Op.None<double>());
+            Option<string> text = OptionFactory.fromString(s);
+            return text.flatMap(x => double.TryParse(x, out double value) ? Op.Some(value) : Op.None<double>());
         }
 
         public static Option<bool> toOptionBool(string s)
